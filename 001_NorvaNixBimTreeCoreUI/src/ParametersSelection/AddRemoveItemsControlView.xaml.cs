@@ -1,0 +1,12 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace NorvaNix.BimTreeCore.UI.ParametersSelection;
+
+public partial class AddRemoveItemsControlView : UserControl
+{
+    public AddRemoveItemsControlView()
+    {
+        InitializeComponent();
+    }
+}

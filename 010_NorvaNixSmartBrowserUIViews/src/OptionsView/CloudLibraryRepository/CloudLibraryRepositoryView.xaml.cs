@@ -1,0 +1,26 @@
+namespace NorvaNix.SmartBrowser.UI.Views.OptionsView.CloudLibraryRepository
+{
+    using NorvaNix.SmartBrowser.UI.ViewModels.OptionsViewModel;
+
+    using System.Windows.Controls;
+
+    /// <summary>
+    /// Interaction logic for CloudLibraryRepositoryView.xaml
+    /// </summary>
+    public partial class CloudLibraryRepositoryView : UserControl
+    {
+        #region >>>>>>>>>>>>>>>>>>>>>> Constructors >>>>>>>>>>>>>>>>>>>>>>>>>>>>
+
+        #region Ctor.
+        public CloudLibraryRepositoryView()
+        {
+            // InitializeComponent builds the element tree declared in the XAML; content and
+            // bindings are all declared in markup.
+            this.InitializeComponent();
+        }
+        #endregion
+
+        #endregion >>>>>>>>>>>>>>>>>>>>>> Constructors >>>>>>>>>>>>>>>>>>>>>>>>>
+
+    }
+}
