@@ -1,0 +1,7 @@
+namespace NorvaNix.Revit.ExcelReader.Utils.Interfaces
+{
+    public interface IArgument<T>
+    {
+        T Value { get; }
+    }
+}
