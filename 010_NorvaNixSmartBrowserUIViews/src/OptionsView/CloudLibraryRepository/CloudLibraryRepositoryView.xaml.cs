@@ -16,6 +16,7 @@ namespace NorvaNix.SmartBrowser.UI.Views.OptionsView.CloudLibraryRepository
         {
             // InitializeComponent builds the element tree declared in the XAML; content and
             // bindings are all declared in markup.
+            // Creates comboBoxLibraryCloudName; until this runs, that public field stays null.
             this.InitializeComponent();
         }
         #endregion

@@ -1,0 +1,9 @@
+namespace NorvaNix.Wpf.Common
+{
+    /// <summary>
+    /// Created by NorvaNix.Wpf.Preload.Preloader only so that this library is loaded.
+    /// </summary>
+    public class Preload
+    {
+    }
+}
