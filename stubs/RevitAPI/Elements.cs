@@ -1,6 +1,9 @@
 // Stand-in for the Revit API (RevitAPI.dll): element ids, elements and the element classes the
 // project uses, held in memory by their document.
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
 
 namespace Autodesk.Revit.DB
 {
@@ -53,6 +56,7 @@ namespace Autodesk.Revit.DB
     /// </summary>
     public class Element
     {
+        internal readonly List<Parameter> parameters = new List<Parameter>();
         internal GeometryElement geometry;
 
         protected Element(Document document, string name)
@@ -67,6 +71,22 @@ namespace Autodesk.Revit.DB
         public ElementId Id { get; }
         public string UniqueId { get; internal set; }
         public virtual string Name { get; set; }
+        public ParameterSet Parameters => new ParameterSet(parameters);
+
+        public Parameter LookupParameter(string name)
+        {
+            return parameters.FirstOrDefault(p => p.Definition.Name == name);
+        }
+
+        public Parameter get_Parameter(BuiltInParameter parameterId)
+        {
+            return parameters.FirstOrDefault(p => ((InternalDefinition)p.Definition).BuiltInParameter == parameterId);
+        }
+
+        public Parameter get_Parameter(Guid guid)
+        {
+            return parameters.FirstOrDefault(p => p.GUID == guid);
+        }
 
         public GeometryElement get_Geometry(Options options)
         {
@@ -81,10 +101,52 @@ namespace Autodesk.Revit.DB
         }
     }
 
+    /// <summary>
+    /// A type of a family loaded into a document, with the values of the family's type parameters.
+    /// </summary>
     public class FamilySymbol : ElementType
     {
-        public FamilySymbol(Document document, string name) : base(document, name)
+        public FamilySymbol(Document document, string name, Family family = null) : base(document, name)
         {
+            Family = family;
+            family?.symbols.Add(this);
+        }
+
+        public Family Family { get; }
+    }
+
+    /// <summary>
+    /// A family: the owner family of a family document, or a family loaded into a document. Stand-in:
+    /// a loaded family keeps the family document it was loaded from, which EditFamily opens.
+    /// </summary>
+    public class Family : Element
+    {
+        internal readonly List<FamilySymbol> symbols = new List<FamilySymbol>();
+        internal XElement source;
+        internal string loadedFrom;
+
+        public Family(Document document, string name, Category familyCategory = null) : base(document, name)
+        {
+            FamilyCategory = familyCategory;
+        }
+
+        public Category FamilyCategory { get; set; }
+
+        public ISet<ElementId> GetFamilySymbolIds()
+        {
+            return new HashSet<ElementId>(symbols.Select(s => s.Id));
+        }
+    }
+
+    public class Material : Element
+    {
+        public Material(Document document, string name) : base(document, name)
+        {
+        }
+
+        public static ElementId Create(Document document, string name)
+        {
+            return new Material(document, name).Id;
         }
     }
 
