@@ -48,6 +48,16 @@ namespace Autodesk.Revit.UI
         public UIApplication Application { get; set; }
     }
 
+    public interface IExternalCommand
+    {
+        Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements);
+    }
+
+    public interface IExternalCommandAvailability
+    {
+        bool IsCommandAvailable(UIApplication applicationData, CategorySet selectedCategories);
+    }
+
     public interface IExternalApplication
     {
         Result OnStartup(UIControlledApplication application);

@@ -1,6 +1,4 @@
-// Stand-in for the Revit API (RevitAPIUI.dll): the dockable panes that add-ins provide. Revit types
-// FrameworkElement as System.Windows.FrameworkElement; here it is dynamic, so that this stand-in
-// needs no WPF.
+// Stand-in for the Revit API (RevitAPIUI.dll): the dockable panes that add-ins provide.
 using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.UI
@@ -30,7 +28,7 @@ namespace Autodesk.Revit.UI
     /// </summary>
     public class DockablePaneProviderData
     {
-        public dynamic FrameworkElement { get; set; }
+        public System.Windows.FrameworkElement FrameworkElement { get; set; }
 
         public DockablePaneState InitialState { get; } = new DockablePaneState();
 
