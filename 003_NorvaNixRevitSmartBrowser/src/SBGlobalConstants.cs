@@ -3,6 +3,8 @@ using NorvaNix.Revit.Extentions.Utilities;
 using NorvaNix.Revit.SmartBrowser.Properties;
 using NorvaNix.SmartBrowser.Mui;
 using NorvaNix.Utilities;
+using AppDomainUtils = NorvaNix.Utilities.AppDomainUtils;
+using NorvaNix.SmartBrowser.Models.FamilyLibrary;
 using Autodesk.Revit.DB;
 using LoadFamily.XMLDataSellClases;
 using System;

@@ -1,0 +1,42 @@
+namespace NorvaNix.Revit.SmartBrowser.Commands
+{
+    /// <summary>
+    /// Opens the online help. The work is done by Core under the action "HelpWeb".
+    /// </summary>
+    [Autodesk.Revit.Attributes.Transaction(Autodesk.Revit.Attributes.TransactionMode.ReadOnly)]
+    [Autodesk.Revit.Attributes.Journaling(Autodesk.Revit.Attributes.JournalingMode.UsingCommandData)]
+    public class EHelpWeb : Autodesk.Revit.UI.IExternalCommand, Autodesk.Revit.UI.IExternalCommandAvailability, Ac.AppApi.v3_0_2.Controllers.Interfaces.ISmartRevitAppWithResult
+    {
+        /// <summary>
+        /// The help page named in the package settings.
+        /// </summary>
+        public static string GetHelpURL()
+        {
+            return CurrentPackage.Package.Parameters.GetValue("HelpUrl");
+        }
+
+        public Autodesk.Revit.UI.Result Execute(Autodesk.Revit.UI.ExternalCommandData commandData, ref string message, Autodesk.Revit.DB.ElementSet elements)
+        {
+            return Start(commandData.Application);
+        }
+
+        public bool IsCommandAvailable(Autodesk.Revit.UI.UIApplication applicationData, Autodesk.Revit.DB.CategorySet selectedCategories)
+        {
+            return true;
+        }
+
+        public Autodesk.Revit.UI.Result Start(Autodesk.Revit.UI.UIApplication UiApp)
+        {
+            var revitCore = new Core.Core()
+            {
+                uiApp = UiApp,
+                action = "HelpWeb",
+                actionParam = ""
+            };
+
+            revitCore.Start();
+
+            return revitCore.Result;
+        }
+    }
+}

@@ -1,0 +1,39 @@
+namespace NorvaNix.Revit.SmartBrowser.Commands
+{
+    /// <summary>
+    /// Opens the download page of the update found at start-up. The work is done by Core under the action "Update".
+    /// </summary>
+    [Autodesk.Revit.Attributes.Transaction(Autodesk.Revit.Attributes.TransactionMode.ReadOnly)]
+    [Autodesk.Revit.Attributes.Journaling(Autodesk.Revit.Attributes.JournalingMode.UsingCommandData)]
+    public class commandUpdate : Autodesk.Revit.UI.IExternalCommand, Autodesk.Revit.UI.IExternalCommandAvailability, Ac.AppApi.v3_0_2.Controllers.Interfaces.ISmartRevitAppWithResult
+    {
+        /// <summary>
+        /// The download address the update check gave at start-up; empty when there is none.
+        /// </summary>
+        public static string UpdateUrl { get; set; }
+
+        public Autodesk.Revit.UI.Result Execute(Autodesk.Revit.UI.ExternalCommandData commandData, ref string message, Autodesk.Revit.DB.ElementSet elements)
+        {
+            return Start(commandData.Application);
+        }
+
+        public bool IsCommandAvailable(Autodesk.Revit.UI.UIApplication applicationData, Autodesk.Revit.DB.CategorySet selectedCategories)
+        {
+            return true;
+        }
+
+        public Autodesk.Revit.UI.Result Start(Autodesk.Revit.UI.UIApplication UiApp)
+        {
+            var revitCore = new Core.Core()
+            {
+                uiApp = UiApp,
+                action = "Update",
+                actionParam = ""
+            };
+
+            revitCore.Start();
+
+            return revitCore.Result;
+        }
+    }
+}
