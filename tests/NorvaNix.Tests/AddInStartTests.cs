@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using Ac.AppApi.v3_0_2.Models.Packages;
 using Autodesk.Revit.UI;
 using NorvaNix.Revit.Extentions.AppVerCheckUtils;
@@ -117,21 +116,11 @@ namespace NorvaNix.Tests
         public void AboutShowsThePackageAndItsVersion()
         {
             string shown = null;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Name == "" && x.Controls.ContainsKey("labelInfo"));
-                if (form != null)
-                {
-                    timer.Stop();
-                    shown = form.Controls["labelInfo"].Text;
-                    form.Close();
-                }
-            };
-            timer.Start();
-            string message = "";
+            var message = "";
+            var result = Result.Failed;
 
-            var result = new About().Execute(new ExternalCommandData { Application = new UIApplication(new Autodesk.Revit.ApplicationServices.Application()) }, ref message, new Autodesk.Revit.DB.ElementSet());
+            Dialogs.Answer(() => result = new About().Execute(new ExternalCommandData { Application = new UIApplication(new Autodesk.Revit.ApplicationServices.Application()) }, ref message, new Autodesk.Revit.DB.ElementSet()),
+                form => { shown = form.Controls["labelInfo"].Text; Dialogs.Press(form, "OK"); });
 
             Assert.Equal(Result.Succeeded, result);
             Assert.Contains("NorvaNix Smart Browser", shown);

@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace NorvaNix.Tests
+{
+    /// <summary>
+    /// Answers the dialogs a job shows: while the job runs, a Windows Forms timer hands each form
+    /// that is shown to the answer, which closes it (for example by pressing one of its buttons).
+    /// </summary>
+    public static class Dialogs
+    {
+        /// <summary>
+        /// Runs the job and gives the captions of the forms answered, in order.
+        /// </summary>
+        public static List<string> Answer(Action job, Action<Form> answer)
+        {
+            var answered = new List<Form>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !answered.Contains(f)).ToList())
+                {
+                    answered.Add(form);
+                    answer(form);
+                }
+            };
+            timer.Start();
+            try
+            {
+                job();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return answered.Select(f => f.Text).ToList();
+        }
+
+        /// <summary>
+        /// Presses the form's button with that text.
+        /// </summary>
+        public static void Press(Control form, string text)
+        {
+            Controls(form).OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick();
+        }
+
+        public static IEnumerable<Control> Controls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+        }
+    }
+}
