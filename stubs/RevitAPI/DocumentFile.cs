@@ -97,6 +97,7 @@ namespace Autodesk.Revit.DB
             if(isFamily)
             {
                 document.OwnerFamily.FamilyCategory = document.Settings.Categories.get_Item((string)root.Attribute("category"));
+                ReadParameters(document.OwnerFamily, root);
                 FamilyManager familyManager = document.FamilyManager;
                 foreach(XElement parameter in root.Elements("FamilyParameter"))
                 {
@@ -145,7 +146,7 @@ namespace Autodesk.Revit.DB
             root.Add(document.Settings.Categories.categories.Select(WriteCategory));
             if(document.IsFamilyDocument)
             {
-                root.Add(new XAttribute("category", document.OwnerFamily.FamilyCategory.Name));
+                root.Add(new XAttribute("category", document.OwnerFamily.FamilyCategory.Name), WriteElement("Family", document.OwnerFamily).Elements("Parameter"));
                 FamilyManager familyManager = document.FamilyManager;
                 root.Add(familyManager.parameters.Select(p => new XElement("FamilyParameter", WriteDefinition(p.Definition, p.StorageType, p.GUID),
                     new XAttribute("instance", p.IsInstance), p.Formula == null ? null : new XAttribute("formula", p.Formula))));

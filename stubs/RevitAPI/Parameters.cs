@@ -116,7 +116,9 @@ namespace Autodesk.Revit.DB
     public enum BuiltInParameter
     {
         INVALID = -1,
-        OMNICLASS_DESCRIPTION = -1002501
+        OMNICLASS_DESCRIPTION = -1002501,
+        FAMILY_HOSTING_BEHAVIOR = -1002502,
+        FAMILY_WORK_PLANE_BASED = -1002503
     }
 
     public static class LabelUtils

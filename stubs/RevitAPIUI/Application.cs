@@ -69,5 +69,12 @@ namespace Autodesk.Revit.UI.Events
 {
     public class DialogBoxShowingEventArgs : EventArgs
     {
+        /// <summary>
+        /// Closes the dialog with that result. Stand-in: the host shows no dialogs.
+        /// </summary>
+        public bool OverrideResult(int resultCode)
+        {
+            return true;
+        }
     }
 }

@@ -7,8 +7,6 @@ namespace NorvaNix.Revit.SmartBrowser.Core
     {
         private const string NotJoined = "This command is not available in this build.";
 
-        private Result CreateXMLDataFileForFamily() => Report(NotJoined, Result.Failed);
-
         private Result InternalSmartBrowser() => Report(NotJoined, Result.Failed);
 
         private Result ProjectFamilyBrowser() => Report(NotJoined, Result.Failed);

@@ -602,7 +602,6 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 								}
 								catch
 								{
-									i--;
 									continue;
 								}
 							}
@@ -753,7 +752,6 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 				// to Revit.
 				_uiApp.DialogBoxShowing -= DialogWindowsManager.Application_DialogBoxShowing;
 				Progress.Hide();
-				countSuccess = count;
 				if(thumbnailCreator != null)
 				{
 					try
