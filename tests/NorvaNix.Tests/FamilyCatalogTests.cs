@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -9,6 +10,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using NorvaNix.Revit.SmartBrowser;
 using NorvaNix.Revit.SmartBrowser.Commands;
+using NorvaNix.Revit.SmartBrowser.ParameterUtils;
 using NorvaNix.SmartBrowser.Models.BrowserSettings;
 using NorvaNix.SmartBrowser.Models.FamilyLibrary;
 using NorvaNix.Utilities.AppDomainUtils;
@@ -142,6 +144,19 @@ namespace NorvaNix.Tests
             Assert.Equal(Result.Succeeded, result);
             Assert.Equal("1/1 elements were added successfully.", message);
             Assert.Equal(new[] { "Chair", "Lamp" }, Catalog().Family.Select(x => x.FamilyName));
+        }
+
+        [Fact]
+        public void WithExportDwfxTheFamilyIsAlsoExportedBesideItsFile()
+        {
+            Family(@"Furniture/Chair.rfa", "Furniture", "<Element class=\"View\" name=\"Front\" /><FamilyType name=\"Standard\" />");
+            var files = new HashSet<string> { Path.Combine(_root, "Furniture", "Chair.rfa").Replace('/', '\\') };
+            var app = new UIApplication(new Autodesk.Revit.ApplicationServices.Application());
+
+            Dialogs.Answer(() => new ReadParameters { exportDwfx = true }.CollectDataParameters(files, "Library", _root, app, false),
+                form => { if (form.GetType().Name == "MessageBoxForm") Dialogs.Press(form, "OK"); });
+
+            Assert.Equal(new[] { "Chair", "Front" }, File.ReadAllLines(Path.Combine(_root, "Furniture", "Chair.rfa.dwfx")));
         }
     }
 }
