@@ -48,6 +48,10 @@ namespace NorvaNix.SmartBrowser.Models.FamilyLibrary
         ChangedInstanceType,
         ChangedParameterGroup,
         ChangedParameterType,
-        ChangedBuiltInParameterType
+        ChangedBuiltInParameterType,
+        // The value differs; the parameter is a type, an instance or a shared parameter.
+        TypeParameter,
+        InstanceParameter,
+        SharedParameter
     }
 }
