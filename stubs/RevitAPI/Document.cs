@@ -12,7 +12,7 @@ namespace Autodesk.Revit.DB
     /// <summary>
     /// A project or family document. A family document has an owner family and a family manager.
     /// </summary>
-    public class Document
+    public partial class Document
     {
         private readonly List<Element> _elements = new List<Element>();
         private long _nextId = 1;

@@ -85,8 +85,8 @@ namespace Autodesk.Revit.DB
             document.SetUnits(units);
             foreach(XElement element in root.Elements("Element"))
             {
-                string name = (string)element.Attribute("name");
-                ReadParameters((string)element.Attribute("class") == nameof(Material) ? new Material(document, name) : new View(document, name), element);
+                string name = (string)element.Attribute("name"), elementClass = (string)element.Attribute("class");
+                ReadParameters(elementClass == nameof(Material) ? new Material(document, name) : elementClass == nameof(ImportInstance) ? new ImportInstance(document, null) { Name = name } : new View(document, name), element);
             }
 
             foreach(XElement category in root.Elements("Category"))
@@ -141,7 +141,7 @@ namespace Autodesk.Revit.DB
             Units units = document.GetUnits();
             root.Add(new XElement("Units", new XAttribute("system", units.unitSystem), units.options.Select(o =>
                 new XElement("FormatOptions", new XAttribute("type", o.Key.TypeId), new XAttribute("unit", o.Value.GetUnitTypeId().TypeId), new XAttribute("accuracy", o.Value.Accuracy)))));
-            root.Add(document.Elements.Where(e => e is Material || e is View).Select(e => WriteElement("Element", e, new XAttribute("class", e.GetType().Name))));
+            root.Add(document.Elements.Where(e => e is Material || e is View || e is ImportInstance).Select(e => WriteElement("Element", e, new XAttribute("class", e.GetType().Name))));
             root.Add(document.Settings.Categories.categories.Select(WriteCategory));
             if(document.IsFamilyDocument)
             {

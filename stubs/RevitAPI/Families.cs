@@ -177,6 +177,11 @@ namespace Autodesk.Revit.DB
             return currentParameter;
         }
 
+        public void RenameParameter(FamilyParameter familyParameter, string name)
+        {
+            familyParameter.Definition = new InternalDefinition(name, familyParameter.Definition.GetDataType(), familyParameter.Definition.GetGroupTypeId());
+        }
+
         public void RemoveParameter(FamilyParameter familyParameter)
         {
             parameters.Remove(familyParameter);

@@ -9,28 +9,10 @@ namespace NorvaNix.Revit.SmartBrowser.Core
 
         private Result CreateXMLDataFileForFamily() => Report(NotJoined, Result.Failed);
 
-        private Result InternalSmartBrowser() => Report(NotJoined, Result.Failed);
-
-        private Result ProjectFamilyBrowser() => Report(NotJoined, Result.Failed);
-
-        private Result SubCategoriesDataLoadConfiguration() => Report(NotJoined, Result.Failed);
-
-        private Result CreateSubCategory() => Report(NotJoined, Result.Failed);
-
         private Result ModifyFamilies() => Report(NotJoined, Result.Failed);
 
         private Result OpenAndModifyFamilies() => Report(NotJoined, Result.Failed);
 
         private Result UpdateFamiliesFromModifyForm() => Report(NotJoined, Result.Failed);
-
-        private Result TransferUnits() => Report(NotJoined, Result.Failed);
-
-        private Result UpgradeFiles(string extension) => Report(NotJoined, Result.Failed);
-
-        private Result CreateSharedParameters() => Report(NotJoined, Result.Failed);
-
-        private Result PurgeFamily() => Report(NotJoined, Result.Failed);
-
-        private Result ImportDwfx() => Report(NotJoined, Result.Failed);
     }
 }

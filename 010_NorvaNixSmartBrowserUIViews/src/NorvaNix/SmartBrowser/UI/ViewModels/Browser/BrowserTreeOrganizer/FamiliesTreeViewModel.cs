@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using NorvaNix.SmartBrowser.Models.FamilyLibrary;
 using NorvaNix.Wpf.Extensions.Base;
 
 namespace NorvaNix.SmartBrowser.UI.ViewModels.Browser.BrowserTreeOrganizer
@@ -7,6 +9,14 @@ namespace NorvaNix.SmartBrowser.UI.ViewModels.Browser.BrowserTreeOrganizer
     /// </summary>
     public class FamiliesTreeViewModel : BindableBase
     {
+        /// <summary>
+        /// The families the browser shows: a library's catalog or a project's loaded families.
+        /// </summary>
+        public List<oFamily> Families { get; set; } = new List<oFamily>();
+
+        oFamily _selectedFamily;
+        public oFamily SelectedFamily { get => _selectedFamily; set => SetProperty(ref _selectedFamily, value); }
+
         bool _tagsStaysOpen;
         /// <summary>
         /// Bound to the tags popup's StaysOpen.
