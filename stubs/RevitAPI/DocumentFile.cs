@@ -83,10 +83,18 @@ namespace Autodesk.Revit.DB
             }
 
             document.SetUnits(units);
+            // The elements get new ids: element id values in the file are mapped to them.
+            var ids = new Dictionary<long, ElementId>();
             foreach(XElement element in root.Elements("Element"))
             {
                 string name = (string)element.Attribute("name"), elementClass = (string)element.Attribute("class");
-                ReadParameters(elementClass == nameof(Material) ? new Material(document, name) : elementClass == nameof(ImportInstance) ? new ImportInstance(document, null) { Name = name } : new View(document, name), element);
+                Element read = elementClass == nameof(Material) ? new Material(document, name) : elementClass == nameof(ImportInstance) ? new ImportInstance(document, null) { Name = name } : new View(document, name);
+                if(element.Attribute("id") != null)
+                {
+                    ids[(long)element.Attribute("id")] = read.Id;
+                }
+
+                ReadParameters(read, element, ids);
             }
 
             foreach(XElement category in root.Elements("Category"))
@@ -109,7 +117,7 @@ namespace Autodesk.Revit.DB
                     foreach(XElement value in type.Elements("Value"))
                     {
                         FamilyParameter familyParameter = familyManager.get_Parameter((string)value.Attribute("name"));
-                        familyType.values[familyParameter] = ParameterValues.Read(familyParameter.StorageType, (string)value.Attribute("value"));
+                        familyType.values[familyParameter] = MapId(ParameterValues.Read(familyParameter.StorageType, (string)value.Attribute("value")), ids);
                     }
 
                     familyManager.types.Add(familyType);
@@ -125,10 +133,10 @@ namespace Autodesk.Revit.DB
                     loadedFrom = (string)family.Attribute("path"),
                     source = family.Element("Document")
                 };
-                ReadParameters(loaded, family);
+                ReadParameters(loaded, family, ids);
                 foreach(XElement symbol in family.Elements("FamilySymbol"))
                 {
-                    ReadParameters(new FamilySymbol(document, (string)symbol.Attribute("name"), loaded), symbol);
+                    ReadParameters(new FamilySymbol(document, (string)symbol.Attribute("name"), loaded), symbol, ids);
                 }
             }
 
@@ -141,7 +149,7 @@ namespace Autodesk.Revit.DB
             Units units = document.GetUnits();
             root.Add(new XElement("Units", new XAttribute("system", units.unitSystem), units.options.Select(o =>
                 new XElement("FormatOptions", new XAttribute("type", o.Key.TypeId), new XAttribute("unit", o.Value.GetUnitTypeId().TypeId), new XAttribute("accuracy", o.Value.Accuracy)))));
-            root.Add(document.Elements.Where(e => e is Material || e is View || e is ImportInstance).Select(e => WriteElement("Element", e, new XAttribute("class", e.GetType().Name))));
+            root.Add(document.Elements.Where(e => e is Material || e is View || e is ImportInstance).Select(e => WriteElement("Element", e, new XAttribute("class", e.GetType().Name), new XAttribute("id", e.Id.Value))));
             root.Add(document.Settings.Categories.categories.Select(WriteCategory));
             if(document.IsFamilyDocument)
             {
@@ -222,13 +230,18 @@ namespace Autodesk.Revit.DB
                 category.Material == null ? null : new XAttribute("material", category.Material.Name), category.SubCategories.categories.Select(WriteCategory));
         }
 
-        private static void ReadParameters(Element element, XElement xml)
+        private static object MapId(object value, Dictionary<long, ElementId> ids)
+        {
+            return value is ElementId id && ids.TryGetValue(id.Value, out ElementId read) ? read : value;
+        }
+
+        private static void ReadParameters(Element element, XElement xml, Dictionary<long, ElementId> ids)
         {
             foreach(XElement parameter in xml.Elements("Parameter"))
             {
                 StorageType storageType = ReadStorageType(parameter);
                 string value = (string)parameter.Attribute("value");
-                element.parameters.Add(new Parameter(element, ReadDefinition(parameter), storageType, ReadGuid(parameter)) { value = value == null ? null : ParameterValues.Read(storageType, value) });
+                element.parameters.Add(new Parameter(element, ReadDefinition(parameter), storageType, ReadGuid(parameter)) { value = value == null ? null : MapId(ParameterValues.Read(storageType, value), ids) });
             }
         }
 

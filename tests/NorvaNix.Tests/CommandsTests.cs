@@ -253,11 +253,13 @@ namespace NorvaNix.Tests
             family.FamilyManager.NewType("Type 1");
             family.FamilyManager.Set(finish, byParameter);
             family.LoadFamily(nested, out _);
+            family.SaveAs(Path.Combine(_folder, "Door.rfa"));
+            family = new Application().OpenDocumentFile(family.PathName);
 
             var (result, messages) = Run(new CommandPurgeFamily(), family);
 
             Assert.Equal(Result.Succeeded, result);
-            Assert.Equal("2 unused elements were deleted from Family1.", messages.Single());
+            Assert.Equal("2 unused elements were deleted from Door.", messages.Single());
             Assert.Equal(new[] { "Frame", "Panel" }, new FilteredElementCollector(family).OfClass(typeof(Material)).Select(m => m.Name));
             Assert.Same(family.OwnerFamily, new FilteredElementCollector(family).OfClass(typeof(Family)).Single());
             Assert.Empty(new FilteredElementCollector(family).OfClass(typeof(FamilySymbol)));

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using NorvaNix.Revit.SmartBrowser.Wpf;
@@ -10,8 +12,8 @@ using NorvaNix.Utilities.InputOutput;
 
 namespace NorvaNix.Revit.SmartBrowser.Core
 {
-    // The family browsers. They are WPF: only these two methods name the browser window, and
-    // nothing under Mono reaches them.
+    // The family browsers. The browser window is WPF: only Browse names it, so under Mono the
+    // actions check their input and fail only where the window is made.
     public partial class Core
     {
         private Result InternalSmartBrowser()
@@ -22,8 +24,7 @@ namespace NorvaNix.Revit.SmartBrowser.Core
             {
                 return Report(SmartBrowserMui.GetString("messageNoActiveLibrary", "No family library is active, or its catalog cannot be read."), Result.Cancelled);
             }
-            FamilyBrowserWindow.Browse(library.StorageName, families.Family);
-            return Result.Succeeded;
+            return Browse(library.StorageName, families.Family);
         }
 
         private Result ProjectFamilyBrowser()
@@ -43,7 +44,16 @@ namespace NorvaNix.Revit.SmartBrowser.Core
                     Parameters = s.Parameters.Cast<Parameter>().Select(p => new ParameterData(p.Definition.Name, p.AsValueString(), false, p.StorageType == StorageType.String)).ToList()
                 }).ToList()
             }).ToList();
-            FamilyBrowserWindow.Browse(document.Title, families);
+            return Browse(document.Title, families);
+        }
+
+        /// <summary>
+        /// Shows the families in the family browser until the user closes it.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static Result Browse(string title, List<oFamily> families)
+        {
+            FamilyBrowserWindow.Browse(title, families);
             return Result.Succeeded;
         }
     }

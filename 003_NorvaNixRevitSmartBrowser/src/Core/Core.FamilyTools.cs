@@ -26,6 +26,7 @@ namespace NorvaNix.Revit.SmartBrowser.Core
             var familyManager = document.FamilyManager;
             var table = new DataTable();
             table.PrimaryKey = new[] { table.Columns.Add(SBGlobalConstants.ColumnName_ParametrName) };
+            table.PrimaryKey[0].Caption = SBGlobalConstants.ParameterName;
             table.Columns.Add(SBGlobalConstants.txtSelected, typeof(bool));
             foreach (FamilyParameter parameter in familyManager.Parameters)
             {

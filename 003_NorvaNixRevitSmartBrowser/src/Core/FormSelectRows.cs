@@ -6,7 +6,7 @@ namespace NorvaNix.Revit.SmartBrowser.Core
 {
     /// <summary>
     /// A plain dialog listing the rows of a table, each with its Selected box; only the box can be
-    /// changed, and the column headers are the captions of the column names.
+    /// changed, and the column headers are the columns' captions, in the user's language.
     /// </summary>
     internal class FormSelectRows : Form
     {
@@ -22,7 +22,7 @@ namespace NorvaNix.Revit.SmartBrowser.Core
                 var selected = column.ColumnName == SBGlobalConstants.txtSelected;
                 grid.Columns.Add(new DataGridViewColumn(selected ? new DataGridViewCheckBoxCell() : new DataGridViewTextBoxCell())
                 {
-                    Name = column.ColumnName, DataPropertyName = column.ColumnName, HeaderText = SBGlobalConstants.GetColumnName(column.ColumnName), ReadOnly = !selected
+                    Name = column.ColumnName, DataPropertyName = column.ColumnName, HeaderText = SBGlobalConstants.GetColumnName(column.Caption), ReadOnly = !selected
                 });
             }
             grid.DataSource = table;
