@@ -105,7 +105,7 @@ namespace Autodesk.Revit.DB
             if(isFamily)
             {
                 document.OwnerFamily.FamilyCategory = document.Settings.Categories.get_Item((string)root.Attribute("category"));
-                ReadParameters(document.OwnerFamily, root);
+                ReadParameters(document.OwnerFamily, root, ids);
                 FamilyManager familyManager = document.FamilyManager;
                 foreach(XElement parameter in root.Elements("FamilyParameter"))
                 {
