@@ -4,9 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.UI;
-using NorvaNix.Revit.SmartBrowser.Commands;
 using NorvaNix.Revit.SmartBrowser.ParameterUtils;
-using NorvaNix.Utilities.AppDomainUtils;
 
 namespace NorvaNix.Revit.SmartBrowser.Core
 {
@@ -21,8 +19,6 @@ namespace NorvaNix.Revit.SmartBrowser.Core
         /// </summary>
         private Result CreateXMLDataFileForFamily()
         {
-            SetLocalization();
-            ConfigAppDomain.InitAppDomain(Ac.Mui.Localization.Language, Properties.Resources.ApplicationData_ProductH91, Properties.Resources.ApplicationData_SubProductH91, EHelpWeb.GetHelpURL());
             string rootPath;
             using (var dialog = new FolderBrowserDialog())
             {

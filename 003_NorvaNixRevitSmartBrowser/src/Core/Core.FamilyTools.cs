@@ -48,7 +48,7 @@ namespace NorvaNix.Revit.SmartBrowser.Core
             // The definitions go to the temporary file; the user's shared parameter file is set back after.
             var application = document.Application;
             var userFile = application.SharedParametersFilename;
-            application.SharedParametersFilename = DataFile(SBGlobalConstants.File_temporarySharedParametersFile);
+            application.SharedParametersFilename = ApplicationData.GetFilePath(SBGlobalConstants.File_temporarySharedParametersFile);
             if (!File.Exists(application.SharedParametersFilename))
             {
                 File.WriteAllText(application.SharedParametersFilename, "");
@@ -192,19 +192,11 @@ namespace NorvaNix.Revit.SmartBrowser.Core
         }
 
         /// <summary>
-        /// Full path of the file in the add-in's application data folder.
-        /// </summary>
-        private static string DataFile(string fileName)
-        {
-            return Path.Combine(SBGlobalConstants.InitialDirectory, fileName);
-        }
-
-        /// <summary>
         /// Ticks the rows whose keys the selection file keeps; without the file the table's ticks stay.
         /// </summary>
         private static void ApplySelection(DataTable table, string selectionFile)
         {
-            if (XmlFile.Read(typeof(List<string>), DataFile(selectionFile)) is List<string> keys)
+            if (XmlFile.Read(typeof(List<string>), ApplicationData.GetFilePath(selectionFile)) is List<string> keys)
             {
                 foreach (DataRow row in table.Rows)
                 {
@@ -228,7 +220,7 @@ namespace NorvaNix.Revit.SmartBrowser.Core
                 }
             }
             var rows = table.Rows.Cast<DataRow>().Where(r => (bool)r[SBGlobalConstants.txtSelected]).ToList();
-            rows.Select(RowKey).ToList().SerializeXmlWithPath(DataFile(selectionFile));
+            rows.Select(RowKey).ToList().SerializeXmlWithPath(ApplicationData.GetFilePath(selectionFile));
             return rows;
         }
 

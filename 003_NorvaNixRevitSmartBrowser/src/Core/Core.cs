@@ -30,8 +30,13 @@ namespace NorvaNix.Revit.SmartBrowser.Core
             Ac.Mui.Localization.Language = ConfigAppDomain.GetDesiredLanguage(CurrentComponent.InstalledComponent?.Package?.Language ?? "en");
         }
 
+        /// <summary>
+        /// Runs the action in the add-in's language and application data folder, as About sets them.
+        /// </summary>
         public void Start()
         {
+            SetLocalization();
+            ConfigAppDomain.InitAppDomain(Ac.Mui.Localization.Language, Properties.Resources.ApplicationData_ProductH91, Properties.Resources.ApplicationData_SubProductH91, EHelpWeb.GetHelpURL());
             switch (action)
             {
                 case "CreateXMLDataFileForFamily":
