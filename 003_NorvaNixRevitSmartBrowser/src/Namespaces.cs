@@ -4,3 +4,7 @@ namespace NorvaNix.Revit.SmartBrowser.Models { }
 namespace NorvaNix.Revit.Services.Operations.InOutApi { }
 namespace NorvaNix.Revit.SmartBrowser.Wpf.TreeViewModels.TreeViewFamiliesConfiguration.TreeViewFamiliesConfigurationSettingsPage { }
 namespace NorvaNix.Revit.SmartBrowser.TreeViewModels.TreeViewFamiliesConfiguration.TreeViewFamiliesConfigurationSettingsPage { }
+namespace NorvaNix.Revit.SmartBrowser.CgTraderWeb { }
+namespace NorvaNix.Revit.UnitUtilities { }
+namespace NorvaNix.Revit.SmartBrowser.CommonFunctions { }
+namespace NorvaNix.Revit.SmartBrowser.ParameterUtils { }

@@ -17,10 +17,6 @@ namespace NorvaNix.Revit.SmartBrowser.Core
 
         private Result CreateSubCategory() => Report(NotJoined, Result.Failed);
 
-        private Result ModifyFamilies() => Report(NotJoined, Result.Failed);
-
-        private Result OpenAndModifyFamilies() => Report(NotJoined, Result.Failed);
-
         private Result UpdateFamiliesFromModifyForm() => Report(NotJoined, Result.Failed);
 
         private Result TransferUnits() => Report(NotJoined, Result.Failed);

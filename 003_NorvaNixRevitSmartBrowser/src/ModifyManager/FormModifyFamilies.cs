@@ -543,9 +543,10 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
                         // Yes still closes without saving.
                         if (FamilyReader.XmlInformationDataFill(ref xmlInfo, false, SmartBrowserMui.GetString("FormJobStoringInformation"), false, "", false, false))
                         {
-                            // While Saving is true the FormClosing handler cancels every close, so
-                            // after a successful save the Close call below leaves the form open.
-                            // Saving is static and shared by all instances.
+                            // SaveAs saves the controller's information, so it takes the edited one.
+                            // Saving makes SaveAs close the form once it has saved; it is static and
+                            // shared by all instances.
+                            _xmlController.XmlInformation = xmlInfo;
                             Saving = true;
                             _xmlController.SaveAs(false);
                         }
