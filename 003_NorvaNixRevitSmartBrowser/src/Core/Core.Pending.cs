@@ -7,10 +7,6 @@ namespace NorvaNix.Revit.SmartBrowser.Core
     {
         private const string NotJoined = "This command is not available in this build.";
 
-        private Result ModifyFamilies() => Report(NotJoined, Result.Failed);
-
-        private Result OpenAndModifyFamilies() => Report(NotJoined, Result.Failed);
-
         private Result UpdateFamiliesFromModifyForm() => Report(NotJoined, Result.Failed);
     }
 }
