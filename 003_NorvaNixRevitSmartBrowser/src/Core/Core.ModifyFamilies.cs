@@ -1,7 +1,6 @@
 using System.IO;
 using System.Windows.Forms;
 using Autodesk.Revit.UI;
-using NorvaNix.Revit.SmartBrowser.Commands;
 using NorvaNix.Revit.SmartBrowser.ModifyManager;
 using NorvaNix.Revit.SmartBrowser.XMLDataClases;
 using NorvaNix.SmartBrowser.Models.BrowserSettings;
@@ -18,7 +17,6 @@ namespace NorvaNix.Revit.SmartBrowser.Core
         /// </summary>
         private Result ModifyFamilies()
         {
-            InitJobsAppDomain();
             var catalogPath = (ApplicationData.DeserializeXml(typeof(BrowserLibrariesConfiguration), SBGlobalConstants.File_XMLDataLocationFile) as BrowserLibrariesConfiguration)?.ActiveLibrary()?.StorageLocation;
             var catalog = FamiliesUtils.OpenFamiliesLibraryFromPath(catalogPath, true);
             if (catalog == null)
@@ -33,7 +31,6 @@ namespace NorvaNix.Revit.SmartBrowser.Core
         /// </summary>
         private Result OpenAndModifyFamilies()
         {
-            InitJobsAppDomain();
             using (var form = new FormSavedJobs(SavedJobsData.GetSavedJobs()))
             {
                 return form.ShowDialog() == DialogResult.OK ? ModifyJob(form.SelectedJob) : Result.Cancelled;
@@ -65,16 +62,6 @@ namespace NorvaNix.Revit.SmartBrowser.Core
                 form.ShowDialog();
             }
             return Result.Succeeded;
-        }
-
-        /// <summary>
-        /// The jobs are kept in the add-in's application data folder.
-        /// </summary>
-        private static void InitJobsAppDomain()
-        {
-            SetLocalization();
-            ConfigAppDomain.InitAppDomain(Ac.Mui.Localization.Language, Properties.Resources.ApplicationData_ProductH91,
-                Properties.Resources.ApplicationData_SubProductH91, EHelpWeb.GetHelpURL());
         }
     }
 }
