@@ -6,5 +6,3 @@ namespace NorvaNix.Revit.SmartBrowser.Wpf.TreeViewModels.TreeViewFamiliesConfigu
 namespace NorvaNix.Revit.SmartBrowser.TreeViewModels.TreeViewFamiliesConfiguration.TreeViewFamiliesConfigurationSettingsPage { }
 namespace NorvaNix.Revit.SmartBrowser.CgTraderWeb { }
 namespace NorvaNix.Revit.UnitUtilities { }
-namespace NorvaNix.Revit.SmartBrowser.CommonFunctions { }
-namespace NorvaNix.Revit.SmartBrowser.ParameterUtils { }
