@@ -8,3 +8,4 @@ namespace NorvaNix.Revit.SmartBrowser.CgTraderWeb { }
 namespace NorvaNix.Revit.UnitUtilities { }
 namespace NorvaNix.Revit.SmartBrowser.CommonFunctions { }
 namespace NorvaNix.Revit.SmartBrowser.ParameterUtils { }
+namespace NorvaNix.Revit.SmartBrowser.Provider.UI.ProductManager.Update { }

@@ -8,6 +8,8 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using NorvaNix.Revit.SmartBrowser;
 using NorvaNix.Revit.SmartBrowser.Commands;
+using NorvaNix.SmartBrowser.Models.BrowserSettings;
+using NorvaNix.Utilities.AppDomainUtils;
 using Xunit;
 using Application = Autodesk.Revit.ApplicationServices.Application;
 
@@ -278,6 +280,19 @@ namespace NorvaNix.Tests
 
             Assert.Equal(Result.Cancelled, result);
             Assert.EndsWith(message, messages.Single());
+        }
+
+        [Theory]
+        [InlineData(false, "Open a project first.")]
+        [InlineData(true, "No family library is configured.")]
+        public void UpdateFamiliesWithoutAProjectOrALibraryEndsInAMessage(bool project, string message)
+        {
+            ApplicationData.SerializeXml(new BrowserLibrariesConfiguration(), SBGlobalConstants.File_XMLDataLocationFile, "NorvaNix", "SmartBrowser");
+
+            var (result, messages) = Run(new CommandUpdateFamiliesFromModifyForm(), project ? new Document() : Family("Doors"));
+
+            Assert.Equal(Result.Cancelled, result);
+            Assert.Equal(message, messages.Single());
         }
     }
 }

@@ -153,7 +153,7 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
         /// <summary>
         /// The row's parameter of that column; null in other columns and where the type lacks it.
         /// </summary>
-        private ParameterData ParameterOf(int rowIndex, string columnName)
+        protected ParameterData ParameterOf(int rowIndex, string columnName)
         {
             return DataManager.FixedColumns.Contains(columnName) ? null
                 : (dataGridView.Rows[rowIndex].Cells[SBGlobalConstants.ColumnName_AGACurrentFamilyTypeInfo].Value as FamilyTypeInfo)?[columnName];

@@ -197,9 +197,7 @@ namespace NorvaNix.Revit.SmartBrowser.ProjectManager
                 }
                 else
                 {
-                    // The values are passed as instance parameters, overwrite values, new types,
-                    // which is not the order used for the assignments above.
-                    PersistanceFormReloadFaniliesDic.Add(addInName, new PersistanceFormReloadFamilies(this.checkBoxCheckInstanceParameters.Checked, this.checkBoxOverWriteParameterValues.Checked, this.checkBoxCheckForNewTypes.Checked));
+                    PersistanceFormReloadFaniliesDic.Add(addInName, new PersistanceFormReloadFamilies(this.checkBoxCheckInstanceParameters.Checked, this.checkBoxCheckForNewTypes.Checked, this.checkBoxOverWriteParameterValues.Checked));
                 }
             }
             catch
@@ -227,7 +225,7 @@ namespace NorvaNix.Revit.SmartBrowser.ProjectManager
             // The browser writes its messages into this form's status strip.
             bidBrowser.MessageLabel = toolStripStatusLabelInformation;
 
-            bidBrowser.DocH = new DocumentContainer(_uiApp, false, true);
+            bidBrowser.DocH = new DocumentContainer(uiApp, false, true);
             // Keeps the file and row counts in the label current whenever the grid gets a new
             // source.
             bidBrowser.dataGridView.DataSourceChanged += new System.EventHandler(dataGridView_DataSourceChanged);

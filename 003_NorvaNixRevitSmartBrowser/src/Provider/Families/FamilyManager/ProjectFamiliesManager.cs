@@ -68,7 +68,7 @@ namespace NorvaNix.Revit.SmartBrowser.Provider.Families.FamilyManager
 
         /// <summary>
         /// What differs between the library's parameter and the family parameter of that name in
-        /// the project type; null when nothing does. The value is compared as Revit shows it.
+        /// the project type; null when nothing does. The value is compared as the catalog writes it.
         /// </summary>
         private static ComparisionResult? Compare(Document familyDocument, FamilyType type, ParameterData parameterData)
         {
@@ -77,7 +77,7 @@ namespace NorvaNix.Revit.SmartBrowser.Provider.Families.FamilyManager
                 : parameter.IsInstance != parameterData.IsInstance ? ComparisionResult.ChangedInstanceType
                 : (parameter.StorageType == StorageType.Double) != parameterData.IsString ? ComparisionResult.ChangedParameterType
                 : (long)parameter.Definition.BuiltInParameter != parameterData.BuiltInParam ? ComparisionResult.ChangedBuiltInParameterType
-                : (type.AsValueString(parameter) ?? string.Empty) == (parameterData.ParameterValue ?? string.Empty) ? null
+                : ParameterUtils.GetFamilyParameters.GetParameterValueAsString(familyDocument, type, parameter) == (parameterData.ParameterValue ?? string.Empty) ? null
                 : parameter.IsShared ? ComparisionResult.SharedParameter
                 : parameter.IsInstance ? ComparisionResult.InstanceParameter
                 : ComparisionResult.TypeParameter;
