@@ -6,3 +6,4 @@ namespace NorvaNix.Revit.SmartBrowser.Wpf.TreeViewModels.TreeViewFamiliesConfigu
 namespace NorvaNix.Revit.SmartBrowser.TreeViewModels.TreeViewFamiliesConfiguration.TreeViewFamiliesConfigurationSettingsPage { }
 namespace NorvaNix.Revit.SmartBrowser.CgTraderWeb { }
 namespace NorvaNix.Revit.UnitUtilities { }
+namespace NorvaNix.Revit.SmartBrowser.Provider.UI.ProductManager.Update { }
