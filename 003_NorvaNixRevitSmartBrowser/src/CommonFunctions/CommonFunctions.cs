@@ -17,12 +17,21 @@ namespace NorvaNix.Revit.SmartBrowser.CommonFunctions
     public static class CommonFunctions
     {
         /// <summary>
+        /// The libraries the browser knows, from the application data folder; null when none are
+        /// saved.
+        /// </summary>
+        public static BrowserLibrariesConfiguration GetBrowserLibrariesConfiguration()
+        {
+            return ApplicationData.DeserializeXml(typeof(BrowserLibrariesConfiguration), SBGlobalConstants.File_XMLDataLocationFile) as BrowserLibrariesConfiguration;
+        }
+
+        /// <summary>
         /// The catalog file of the active library; without one, the catalog in the application data
         /// folder. Throws UnauthorizedAccessException when the user may not write it.
         /// </summary>
         public static void GetXMLFilePathWithPermissionCheck(ref string xmlPath)
         {
-            var libraries = ApplicationData.DeserializeXml(typeof(BrowserLibrariesConfiguration), SBGlobalConstants.File_XMLDataLocationFile) as BrowserLibrariesConfiguration;
+            var libraries = GetBrowserLibrariesConfiguration();
             xmlPath = libraries?.ActiveLibrary()?.StorageLocation ?? ApplicationData.GetFilePath(SBGlobalConstants.File_FamiliesXML);
             // Opening the file for writing is the check; a file made only for it is removed again.
             bool exists = File.Exists(xmlPath);

@@ -8,7 +8,6 @@ using NorvaNix.Revit.SmartBrowser.XMLDataClases;
 using NorvaNix.SmartBrowser.Models.BrowserSettings;
 using NorvaNix.SmartBrowser.Models.FamilyLibrary;
 using NorvaNix.SmartBrowser.Mui;
-using NorvaNix.Utilities.AppDomainUtils;
 
 namespace NorvaNix.Revit.SmartBrowser.Core
 {
@@ -18,7 +17,7 @@ namespace NorvaNix.Revit.SmartBrowser.Core
     {
         private Result InternalSmartBrowser()
         {
-            var library = (ApplicationData.DeserializeXml(typeof(BrowserLibrariesConfiguration), SBGlobalConstants.File_XMLDataLocationFile) as BrowserLibrariesConfiguration)?.ActiveLibrary();
+            var library = CommonFunctions.CommonFunctions.GetBrowserLibrariesConfiguration()?.ActiveLibrary();
             var families = library == null ? null : FamiliesUtils.OpenFamiliesLibraryFromPath(library.StorageLocation, true);
             if (families == null)
             {

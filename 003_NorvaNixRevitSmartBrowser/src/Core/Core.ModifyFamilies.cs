@@ -5,7 +5,6 @@ using NorvaNix.Revit.SmartBrowser.ModifyManager;
 using NorvaNix.Revit.SmartBrowser.XMLDataClases;
 using NorvaNix.SmartBrowser.Models.BrowserSettings;
 using NorvaNix.SmartBrowser.Mui;
-using NorvaNix.Utilities.AppDomainUtils;
 
 namespace NorvaNix.Revit.SmartBrowser.Core
 {
@@ -17,7 +16,7 @@ namespace NorvaNix.Revit.SmartBrowser.Core
         /// </summary>
         private Result ModifyFamilies()
         {
-            var catalogPath = (ApplicationData.DeserializeXml(typeof(BrowserLibrariesConfiguration), SBGlobalConstants.File_XMLDataLocationFile) as BrowserLibrariesConfiguration)?.ActiveLibrary()?.StorageLocation;
+            var catalogPath = CommonFunctions.CommonFunctions.GetBrowserLibrariesConfiguration()?.ActiveLibrary()?.StorageLocation;
             var catalog = FamiliesUtils.OpenFamiliesLibraryFromPath(catalogPath, true);
             if (catalog == null)
             {

@@ -5,7 +5,6 @@ using NorvaNix.Revit.SmartBrowser.ProjectManager;
 using NorvaNix.SmartBrowser.Models.BrowserSettings;
 using NorvaNix.SmartBrowser.Mui;
 using NorvaNix.Utilities;
-using NorvaNix.Utilities.AppDomainUtils;
 
 namespace NorvaNix.Revit.SmartBrowser.Core
 {
@@ -20,7 +19,7 @@ namespace NorvaNix.Revit.SmartBrowser.Core
             {
                 return Result.Cancelled;
             }
-            var librariesConfig = ApplicationData.DeserializeXml(typeof(BrowserLibrariesConfiguration), SBGlobalConstants.File_XMLDataLocationFile) as BrowserLibrariesConfiguration;
+            var librariesConfig = CommonFunctions.CommonFunctions.GetBrowserLibrariesConfiguration();
             if (CollectionUtils.IsNullOrEmptyIList(librariesConfig?.AvailableLibraries))
             {
                 return Report(SmartBrowserMui.GetString("messageNoLibraryConfigured", "No family library is configured."), Result.Cancelled);
