@@ -52,14 +52,7 @@ namespace RevitHost
         private static void Startup(string manifestPath)
         {
             var application = new UIControlledApplication();
-            foreach (var addIn in XDocument.Load(manifestPath).Root.Elements("AddIn").Where(a => (string)a.Attribute("Type") == "Application"))
-            {
-                var className = (string)addIn.Element("FullClassName");
-                var assembly = LoadAddIn(AssemblyPath(manifestPath, addIn));
-                var type = assembly.GetType(className) ?? throw new HostException("no class " + className + " in " + assembly.Location);
-                var result = ((IExternalApplication)Activator.CreateInstance(type)).OnStartup(application);
-                Console.WriteLine($"OnStartup {className}: {result}");
-            }
+            StartApplications(manifestPath, application, true);
 
             foreach (var tab in application.GetRibbonTabNames())
             {
@@ -74,6 +67,20 @@ namespace RevitHost
                             Console.WriteLine("      " + Describe(pulldownItem));
                     }
                 }
+            }
+        }
+
+        // Calls OnStartup of each application the manifest names; prints its result when asked or when it fails.
+        private static void StartApplications(string manifestPath, UIControlledApplication application, bool print)
+        {
+            foreach (var addIn in XDocument.Load(manifestPath).Root.Elements("AddIn").Where(a => (string)a.Attribute("Type") == "Application"))
+            {
+                var className = (string)addIn.Element("FullClassName");
+                var assembly = LoadAddIn(AssemblyPath(manifestPath, addIn));
+                var type = assembly.GetType(className) ?? throw new HostException("no class " + className + " in " + assembly.Location);
+                var result = ((IExternalApplication)Activator.CreateInstance(type)).OnStartup(application);
+                if (print || result != Result.Succeeded)
+                    Console.WriteLine($"OnStartup {className}: {result}");
             }
         }
 
@@ -108,10 +115,16 @@ namespace RevitHost
             }
         }
 
-        // As Revit scans its Addins folder: the manifests in the current folder name the assemblies.
+        // As Revit scans its Addins folder: the manifests in the current folder name the assemblies,
+        // and their applications start before any command runs.
         private static void Run(string className, string documentPath)
         {
-            var assemblyPaths = Directory.GetFiles(Directory.GetCurrentDirectory(), "*.addin")
+            var manifests = Directory.GetFiles(Directory.GetCurrentDirectory(), "*.addin");
+            var application = new UIControlledApplication();
+            foreach (var manifest in manifests)
+                StartApplications(manifest, application, false);
+
+            var assemblyPaths = manifests
                 .SelectMany(manifest => XDocument.Load(manifest).Root.Elements("AddIn").Select(addIn => AssemblyPath(manifest, addIn))).Distinct();
             var type = assemblyPaths.Select(path => LoadAddIn(path).GetType(className)).FirstOrDefault(t => t != null)
                 ?? throw new HostException("no add-in named by the .addin manifests in " + Directory.GetCurrentDirectory() + " has the class " + className);
