@@ -28,6 +28,14 @@ namespace Autodesk.Revit.UI
         public UIDocument ActiveUIDocument { get; set; }
 
         /// <summary>
+        /// Opens the file and makes it the active document.
+        /// </summary>
+        public UIDocument OpenAndActivateDocument(string fileName)
+        {
+            return ActiveUIDocument = new UIDocument(Application.OpenDocumentFile(fileName));
+        }
+
+        /// <summary>
         /// Raised before Revit shows a dialog box (the stand-in shows none).
         /// </summary>
         public event EventHandler<DialogBoxShowingEventArgs> DialogBoxShowing;

@@ -132,12 +132,15 @@ namespace RevitHost
             var uiApp = new UIApplication(new Autodesk.Revit.ApplicationServices.Application());
             if (documentPath != null)
                 uiApp.ActiveUIDocument = new UIDocument(uiApp.Application.OpenDocumentFile(Path.GetFullPath(documentPath)));
+            var opened = uiApp.ActiveUIDocument;
 
             var message = "";
             var result = ((IExternalCommand)Activator.CreateInstance(type)).Execute(new ExternalCommandData { Application = uiApp }, ref message, new ElementSet());
             Console.WriteLine("Result: " + result);
             if (!string.IsNullOrEmpty(message))
                 Console.WriteLine("Message: " + message);
+            if (uiApp.ActiveUIDocument != opened)
+                Console.WriteLine("Active document: " + uiApp.ActiveUIDocument.Document.PathName);
         }
 
         // The manifest's Assembly, relative to the manifest's folder unless it is rooted.

@@ -246,6 +246,68 @@ namespace NorvaNix.Tests
         }
 
         [Fact]
+        public void ExportToExcelWritesTheRowsTheGridShowsToTheFileNamed()
+        {
+            MakeCatalog(true);
+            var file = Path.Combine(_folder, "export.xlsx");
+            var dialogs = 0;
+            var writtenOnCancel = true;
+
+            Run(() => new CommandModifyFamilies().Start(_uiApp), form =>
+            {
+                form.bidBrowser.treeView.SelectedNode = form.bidBrowser.treeView.Nodes[0].Nodes.Cast<TreeNode>().Single(x => x.Text == "Doors");
+                form.bidBrowser.buttonExport2Excel.PerformClick();
+                writtenOnCancel = File.Exists(file);
+                form.bidBrowser.buttonExport2Excel.PerformClick();
+            }, form =>
+            {
+                if (form.Text == "Save As")
+                {
+                    Dialogs.Controls(form).OfType<ComboBox>().Single(x => x.Text == "").Text = file;
+                    Dialogs.Press(form, dialogs++ == 0 ? "Cancel" : "Save");
+                }
+            });
+
+            Assert.False(writtenOnCancel);
+            using (var workbook = new ClosedXML.Excel.XLWorkbook(file))
+            {
+                var rows = workbook.Worksheet(1).RangeUsed().Rows().Select(x => x.Cells().Select(c => c.GetString()).ToList()).ToList();
+                var columns = new[] { SBGlobalConstants.ColumnName_FamilyName, SBGlobalConstants.ColumnName_TypeName, "Width" }.Select(x => rows[0].IndexOf(x)).ToList();
+                Assert.Equal(new[] { "Door 900 900", "Door 1000 1000" }, rows.Skip(1).Select(x => string.Join(" ", columns.Select(c => x[c]))));
+            }
+        }
+
+        [Fact]
+        public void EditFamilyOpensTheSelectedRowsFamilyFileAsTheActiveDocument()
+        {
+            MakeCatalog(true);
+            var door = Path.Combine(_folder, "Door.rfa");
+            File.WriteAllText(door, "<Document kind=\"Family\" version=\"2024\" category=\"Doors\" />");
+            var messages = new List<string>();
+            var activeAfterMissing = "";
+
+            Run(() => new CommandModifyFamilies().Start(_uiApp), form =>
+            {
+                Select(form, 2);
+                form.bidBrowser.buttonDrawTable.PerformClick();
+                activeAfterMissing = _uiApp.ActiveUIDocument.Document.PathName;
+                Select(form, 1);
+                form.bidBrowser.buttonDrawTable.PerformClick();
+            }, form =>
+            {
+                if (form.GetType().Name == "MessageBoxForm")
+                {
+                    messages.Add((string)form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form));
+                    Dialogs.Press(form, "OK");
+                }
+            });
+
+            Assert.Equal(new[] { "File not found: " + Path.Combine(_folder, "Window.rfa") }, messages);
+            Assert.NotEqual(door, activeAfterMissing);
+            Assert.Equal(door, _uiApp.ActiveUIDocument.Document.PathName);
+        }
+
+        [Fact]
         public void AJobsHistoryShowsItsEntries()
         {
             var history = Path.Combine(_folder, SBGlobalConstants.Folder_History);

@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using ClosedXML.Excel;
 using NorvaNix.ElementExtentions;
 using NorvaNix.Revit.SmartBrowser.Interfaces;
 using NorvaNix.Revit.SmartBrowser.XMLDataClases;
@@ -306,6 +308,50 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
             }
         }
 
+        /// <summary>
+        /// The grid as shown (its visible columns and the rows of the tree's selection) goes to one
+        /// worksheet of the .xlsx file the user names.
+        /// </summary>
+        private void buttonExport2Excel_Click(object sender, EventArgs e)
+        {
+            using (var dialog = new SaveFileDialog { Filter = "Excel (*.xlsx)|*.xlsx" })
+            {
+                if (dialog.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                var columns = dataGridView.Columns.Cast<DataGridViewColumn>().Where(x => x.Visible).OrderBy(x => x.DisplayIndex).ToList();
+                using (var workbook = new XLWorkbook())
+                {
+                    var sheet = workbook.Worksheets.Add(TreeViewRootName);
+                    for (int i = 0; i < columns.Count; i++)
+                    {
+                        sheet.Cell(1, i + 1).SetValue(columns[i].HeaderText);
+                        foreach (DataGridViewRow row in dataGridView.Rows)
+                        {
+                            sheet.Cell(row.Index + 2, i + 1).SetValue(row.Cells[columns[i].Index].Value?.ToString());
+                        }
+                    }
+                    workbook.SaveAs(dialog.FileName);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Edit Family: the family file of the selected row opens in Revit as the active document.
+        /// </summary>
+        private void buttonDrawTable_Click(object sender, EventArgs e)
+        {
+            var path = GetSelectedRows().FirstOrDefault()?.Cells[SBGlobalConstants.ColumnName_FullPath].Value as string;
+            if (path == null || !File.Exists(path))
+            {
+                MessageBox.Show(path == null ? SmartBrowserMui.GetString("messageSelectFamily", "Select a family first.") : string.Format(SmartBrowserMui.GetString("messageFileNotFound"), path),
+                    CurrentComponent.Component.DisplayName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            DocH.UiApp.OpenAndActivateDocument(path);
+        }
+
         #endregion Events
 
         #region Designer
@@ -379,6 +425,7 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
             this.buttonExport2Excel.Name = "buttonExport2Excel";
             this.buttonExport2Excel.Text = "Export to Excel";
             this.buttonExport2Excel.Visible = false;
+            this.buttonExport2Excel.Click += new EventHandler(this.buttonExport2Excel_Click);
             this.buttonImportFromExcel.AutoSize = true;
             this.buttonImportFromExcel.Name = "buttonImportFromExcel";
             this.buttonImportFromExcel.Text = "Import from Excel";
@@ -386,6 +433,7 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
             this.buttonDrawTable.AutoSize = true;
             this.buttonDrawTable.Name = "buttonDrawTable";
             this.buttonDrawTable.Visible = false;
+            this.buttonDrawTable.Click += new EventHandler(this.buttonDrawTable_Click);
             this.GenericButton.AutoSize = true;
             this.GenericButton.Name = "GenericButton";
             this.GenericButton.Visible = false;
