@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -37,7 +36,7 @@ namespace NorvaNix.Tests
             var result = Result.Failed;
             Dialogs.Answer(() => { var message = ""; result = command.Execute(new ExternalCommandData { Application = uiApp }, ref message, new ElementSet()); }, form =>
             {
-                if (form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) is string text)
+                if (Dialogs.MessageText(form) is string text)
                 {
                     messages.Add(text);
                     Dialogs.Press(form, "OK");
@@ -48,13 +47,6 @@ namespace NorvaNix.Tests
                 }
             });
             return (result, messages);
-        }
-
-        // Mono's file dialog takes the names typed in its file name box, each in quotes when there are several.
-        private static void PickFiles(Form form, params string[] paths)
-        {
-            Dialogs.Controls(form).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = paths.Length == 1 ? paths[0] : string.Join(" ", paths.Select(p => "\"" + p + "\""));
-            Dialogs.Press(form, "Open");
         }
 
         // Mono's folder dialog has only its tree: down from the mounted drive that holds the folder.
@@ -192,7 +184,7 @@ namespace NorvaNix.Tests
             File.WriteAllText(dwfx, "DWFx");
             var project = new Document();
 
-            var (result, messages) = Run(new cImportDwfx(), project, form => PickFiles(form, dwfx));
+            var (result, messages) = Run(new cImportDwfx(), project, form => Dialogs.PickFiles(form, dwfx));
 
             Assert.Equal(Result.Succeeded, result);
             Assert.Equal("Plan.dwfx was imported into Project1.", messages.Single());
@@ -212,7 +204,7 @@ namespace NorvaNix.Tests
                 Family("Doors").SaveAs(file);
             }
 
-            var (result, messages) = Run(new CommandTransferUnits(), project, form => PickFiles(form, files));
+            var (result, messages) = Run(new CommandTransferUnits(), project, form => Dialogs.PickFiles(form, files));
 
             Assert.Equal(Result.Succeeded, result);
             Assert.Equal("2 families got the units of Project1 and were saved.", messages.Single());

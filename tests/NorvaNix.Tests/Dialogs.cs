@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 // Windows Forms tests share the application's open forms: they run one at a time.
@@ -47,6 +48,21 @@ namespace NorvaNix.Tests
         public static void Press(Control form, string text)
         {
             Controls(form).OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick();
+        }
+
+        /// <summary>
+        /// The text of a message box (Mono's MessageBoxForm); null for other forms.
+        /// </summary>
+        public static string MessageText(Form form)
+        {
+            return form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) as string;
+        }
+
+        // Mono's file dialog takes the names typed in its file name box, each in quotes when there are several.
+        public static void PickFiles(Form form, params string[] paths)
+        {
+            Controls(form).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = paths.Length == 1 ? paths[0] : string.Join(" ", paths.Select(p => "\"" + p + "\""));
+            ((Button)form.AcceptButton).PerformClick();
         }
 
         public static IEnumerable<Control> Controls(Control parent)

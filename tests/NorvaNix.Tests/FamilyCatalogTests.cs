@@ -67,9 +67,9 @@ namespace NorvaNix.Tests
                     ((FolderBrowserDialog)tree.GetType().GetField("parentDialog", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tree)).SelectedPath = _root;
                     Dialogs.Press(form, "OK");
                 }
-                else if (form.GetType().Name == "MessageBoxForm")
+                else if (Dialogs.MessageText(form) is string text)
                 {
-                    message = (string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    message = text;
                     Dialogs.Press(form, "OK");
                 }
             });

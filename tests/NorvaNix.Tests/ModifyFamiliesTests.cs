@@ -261,10 +261,13 @@ namespace NorvaNix.Tests
                 form.bidBrowser.buttonExport2Excel.PerformClick();
             }, form =>
             {
-                if (form.Text == "Save As")
+                if (form.Text == "Save As" && dialogs++ == 0)
                 {
-                    Dialogs.Controls(form).OfType<ComboBox>().Single(x => x.Text == "").Text = file;
-                    Dialogs.Press(form, dialogs++ == 0 ? "Cancel" : "Save");
+                    Dialogs.Press(form, "Cancel");
+                }
+                else if (form.Text == "Save As")
+                {
+                    Dialogs.PickFiles(form, file);
                 }
             });
 
@@ -295,9 +298,9 @@ namespace NorvaNix.Tests
                 form.bidBrowser.buttonDrawTable.PerformClick();
             }, form =>
             {
-                if (form.GetType().Name == "MessageBoxForm")
+                if (Dialogs.MessageText(form) is string text)
                 {
-                    messages.Add((string)form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form));
+                    messages.Add(text);
                     Dialogs.Press(form, "OK");
                 }
             });
