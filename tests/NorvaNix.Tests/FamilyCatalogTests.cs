@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using NorvaNix.ProgressBar;
 using NorvaNix.Revit.SmartBrowser;
 using NorvaNix.Revit.SmartBrowser.Commands;
 using NorvaNix.Revit.SmartBrowser.ParameterUtils;
@@ -157,6 +158,26 @@ namespace NorvaNix.Tests
                 form => { if (form.GetType().Name == "MessageBoxForm") Dialogs.Press(form, "OK"); });
 
             Assert.Equal(new[] { "Chair", "Front" }, File.ReadAllLines(Path.Combine(_root, "Furniture", "Chair.rfa.dwfx")));
+        }
+
+        [Fact]
+        public void CancellingLeavesNoTemplateCopyAndNoDialogHandler()
+        {
+            Family(@"Furniture/Chair.rfa", "Furniture", "<FamilyType name=\"Standard\" />");
+            var files = new HashSet<string> { Path.Combine(_root, "Furniture", "Chair.rfa").Replace('/', '\\') };
+            var app = new UIApplication(new Autodesk.Revit.ApplicationServices.Application());
+            // The user presses Cancel as soon as the progress window offers it.
+            Progress.Show("", false);
+            Progress.Hide();
+            var cancel = Dialogs.Controls((Form)typeof(Progress).GetField("_form", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).OfType<Button>().Single();
+            EventHandler press = (s, e) => { if (cancel.Visible) cancel.PerformClick(); };
+            cancel.VisibleChanged += press;
+
+            new ReadParameters().CollectDataParameters(files, "Library", _root, app, false);
+
+            cancel.VisibleChanged -= press;
+            Assert.False(File.Exists(SBGlobalConstants.fullPathTemplateToCopy));
+            Assert.Null(typeof(UIApplication).GetField("DialogBoxShowing", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(app));
         }
     }
 }

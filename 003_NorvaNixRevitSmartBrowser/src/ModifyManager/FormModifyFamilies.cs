@@ -572,6 +572,9 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
                 Ga4Helper.SendFailedEventToGa("ModifyFamiliesFormCloseClick", "None");
             }
 
+            // A save that failed or did not run leaves Saving set, which would cancel this and
+            // every later close.
+            Saving = false;
             Close();
         }
 

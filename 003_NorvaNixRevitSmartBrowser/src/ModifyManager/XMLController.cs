@@ -163,8 +163,9 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
                     }
                     StartTimer();
                 }
-                catch (Exception)
+                catch (Exception ee)
                 {
+                    MessageBox.Show(ee.Message, CurrentComponent.Component.DisplayName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
         }
@@ -488,7 +489,7 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
                     SaveConfigControllerSelectedFilters(savedFamilies.fileName, savedFamilies.initialFolder);
                     if (FindForm() is FormModifyFamilies form)
                     {
-                        form.Text = this.Text = SmartBrowserMui.GetString("FormModifyFamilies") + " - " + FormModifyFamilies.JobName + ".xml/" + comboBoxSaved.SelectedItem.ToString();
+                        form.Text = this.Text = SmartBrowserMui.GetString("FormModifyFamilies") + " - " + FormModifyFamilies.JobName + ".xml/" + savedFamilies.fileName;
                     }
 
 
@@ -526,8 +527,8 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
         }
 
         /// <summary>
-        /// Captures the selected item's name as the timestamp to wait out. Each call creates a new
-        /// timer, so callers stop any running one first.
+        /// Captures the selected item's name as the timestamp to wait out. Each call disposes the
+        /// running timer and creates a new one.
         /// </summary>
         private void StartTimer()
         {
@@ -535,6 +536,7 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
             {
                 _compare = ComboBoxSaved.SelectedItem.ToString();
             }
+            _timer?.Dispose();
             _timer = new Timer();
             _timer.Tick += _timer_Tick;
             _timer.Enabled = true;
@@ -896,7 +898,7 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
 
                     if (FindForm() is FormModifyFamilies form)
                     {
-                        form.Text = this.Text = SmartBrowserMui.GetString("FormModifyFamilies") + " - " + FormModifyFamilies.JobName + ".xml/" + comboBoxSaved.SelectedItem.ToString();
+                        form.Text = this.Text = SmartBrowserMui.GetString("FormModifyFamilies") + " - " + FormModifyFamilies.JobName + ".xml/" + savedFamilies.fileName;
                     }
 
                     TextBoxShortDescription.Text = _xmlInformation.ShortDescription;
@@ -1003,7 +1005,11 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
                         SavedJobsData.DeleteAllByFileName(filePath);
                         comboBoxSaved.SelectedItem = SmartBrowserMui.GetString("comboBoxItemOriginal");
                     }
-                    catch { }
+                    catch (Exception ee)
+                    {
+                        MessageBox.Show(ee.Message, CurrentComponent.Component.DisplayName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
+                    }
                     comboBoxSaved.Items.Remove(Path.GetFileNameWithoutExtension(filePath));
                 }
             }
@@ -1011,7 +1017,7 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
 
         /// <summary>
         /// Rewrites the selected file in place with the edited description. For the original entry
-        /// that path is _originalFilePath. Errors are ignored.
+        /// that path is _originalFilePath. An error is shown in a message.
         /// </summary>
         private void buttonShowEdit_Click(object sender, EventArgs e)
         {
@@ -1023,8 +1029,9 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
                     ApplicationData.SerializeXmlWithPath(_bidBrowser.UserFamilies, _fileNamePath[comboBoxSaved.SelectedItem.ToString()]);
                     TextBoxShortDescription.Text = _xmlInformation.ShortDescription;
                 }
-                catch (Exception)
+                catch (Exception ee)
                 {
+                    MessageBox.Show(ee.Message, CurrentComponent.Component.DisplayName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
         }

@@ -52,7 +52,7 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 				CommonFunctions.CommonFunctions.GetXMLFilePathWithPermissionCheck(ref XMLFilePath);
 				//subscribe to DialogBoxShowing event
 				_uiApp.DialogBoxShowing += DialogWindowsManager.Application_DialogBoxShowing;
-				// Thumbnails are created at 128 by 128 pixels. The creator is disposed at the end.
+				// Thumbnails are created at 128 by 128 pixels. The creator is disposed on every return.
 				ThumbnailCreator.ThumbnailCreator thumbnailCreator = new ThumbnailCreator.ThumbnailCreator(128, 128);
 				// The template is copied with overwrite, so a copy left over from an earlier run
 				// is replaced.
@@ -123,6 +123,15 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 							}
 						}
 
+						_uiApp.DialogBoxShowing -= DialogWindowsManager.Application_DialogBoxShowing;
+						InputOutputUtilities.DeleteFile(SBGlobalConstants.fullPathTemplateToCopy);
+						try
+						{
+							thumbnailCreator.Dispose();
+						}
+						catch
+						{
+						}
 						return;
 					}
 
@@ -546,6 +555,13 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 											Progress.Hide(true);
 										}
 										InputOutputUtilities.DeleteFile(SBGlobalConstants.fullPathTemplateToCopy);
+										try
+										{
+											thumbnailCreator.Dispose();
+										}
+										catch
+										{
+										}
 										return;
 									}
 
@@ -586,6 +602,13 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 								if(Progress.IsShown)
 								{
 									Progress.Hide(true);
+								}
+								try
+								{
+									thumbnailCreator.Dispose();
+								}
+								catch
+								{
 								}
 
 								return;
@@ -702,6 +725,13 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 									Progress.Hide(true);
 								}
 								InputOutputUtilities.DeleteFile(SBGlobalConstants.fullPathTemplateToCopy);
+								try
+								{
+									thumbnailCreator.Dispose();
+								}
+								catch
+								{
+								}
 								return;
 							}
 

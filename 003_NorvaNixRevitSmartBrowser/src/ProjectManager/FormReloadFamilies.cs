@@ -1101,6 +1101,11 @@ namespace NorvaNix.Revit.SmartBrowser.ProjectManager
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (disposing)
+            {
+                _bmpGreen?.Dispose();
+                _bmpGreenHover?.Dispose();
+            }
         }
 
         #region Windows Form Designer generated code

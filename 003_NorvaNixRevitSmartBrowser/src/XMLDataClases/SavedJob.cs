@@ -156,6 +156,7 @@ namespace NorvaNix.Revit.SmartBrowser.XMLDataClases
             form.RichTextBoxDescription.Enabled = true;
 
             form.ShowDialog();
+            form.Dispose();
         }
 
         #endregion Methods
