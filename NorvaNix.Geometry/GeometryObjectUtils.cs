@@ -24,7 +24,7 @@ namespace NorvaNix.Geometry
                 View = view
             };
 
-            return (IEnumerable<GeometryObject>)element.get_Geometry(options) ?? Enumerable.Empty<GeometryObject>();
+            return element.get_Geometry(options) ?? Enumerable.Empty<GeometryObject>();
         }
 
         /// <summary>
