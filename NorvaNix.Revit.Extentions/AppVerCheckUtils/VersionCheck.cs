@@ -16,11 +16,11 @@ public static class VersionCheck
     public static string UpdateFeedUrl { get; set; }
 
     /// <summary>
-    /// True when the feed offers the application a build newer than the one given; version then
+    /// True when the feed offers the application a build newer than the one given; updateUrl then
     /// holds the address to download it from. A feed that is not set or cannot be read gives no
     /// update.
     /// </summary>
-    public static bool IsUpdateRequiredForCurrentBuild(string appShortName, ref string version, string packageId, int versionMinor, int versionMajor, int versionBuild)
+    public static bool IsUpdateRequiredForCurrentBuild(string appShortName, ref string updateUrl, string packageId, int versionMinor, int versionMajor, int versionBuild)
     {
         try
         {
@@ -30,7 +30,7 @@ public static class VersionCheck
             {
                 return false;
             }
-            version = (string)update.Attribute("url");
+            updateUrl = (string)update.Attribute("url");
             return true;
         }
         catch (Exception)
