@@ -52,6 +52,6 @@ public partial class BrowserOptionsMainView
 		if (DataContext is ViewModelBase viewModel)
 		{
 			viewModel.Close -= CloseView;
-		}//AUTHOR_NOTE Needed when user closes window with 'x'
+		}//Needed when user closes window with 'x'
 	}
 }

@@ -52,7 +52,7 @@ public partial class FullOptionsMainView
 		if (DataContext is ViewModelBase viewModel)
 		{
 			viewModel.Close -= CloseView;
-		}//AUTHOR_NOTE Needed when user closes window with 'x'
+		}//Needed when user closes window with 'x'
 
 	}
 }
