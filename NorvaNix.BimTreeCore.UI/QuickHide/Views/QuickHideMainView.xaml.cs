@@ -32,7 +32,7 @@ public partial class QuickHideMainView : Page, IDockablePaneProvider
     private void MainView_Loaded(object sender, RoutedEventArgs e)
     {
         // DataContext is still unset if SetModel has not run yet, and then no model is notified.
-        if (DataContext as QuickHideRepresenterModel is not null)
+        if (DataContext is QuickHideRepresenterModel)
         {
             ((QuickHideRepresenterModel)DataContext).ViewLoaded();
         }
