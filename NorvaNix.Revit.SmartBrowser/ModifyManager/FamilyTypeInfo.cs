@@ -1,4 +1,3 @@
-using System.Collections;
 using System.Collections.Generic;
 using NorvaNix.SmartBrowser.Models.FamilyLibrary;
 using NorvaNix.Utilities;
@@ -50,7 +49,7 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
         {
             get
             {
-                if (!CollectionUtils.IsNullOrEmptyIList((IList)typeParamsCurrent))
+                if (!CollectionUtils.IsNullOrEmptyIList(typeParamsCurrent))
                 {
                     return typeParamsCurrent.Find(x => x.ParameterName == name);
                 }

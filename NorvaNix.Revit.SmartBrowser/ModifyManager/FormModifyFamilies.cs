@@ -233,11 +233,11 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
                         // Only the first ParameterData of each name is examined; both branches
                         // break. It is kept only when its BuiltInParam is one of the four listed
                         // ids, and -1 is always rejected.
-                        if ((long)parameterData.BuiltInParam == -1 ||
-                            (long)parameterData.BuiltInParam != -1001205 &&
-                            (long)parameterData.BuiltInParam != -1010103 &&
-                            (long)parameterData.BuiltInParam != -1010108 &&
-                            (long)parameterData.BuiltInParam != -1010105)
+                        if (parameterData.BuiltInParam == -1 ||
+                            parameterData.BuiltInParam != -1001205 &&
+                            parameterData.BuiltInParam != -1010103 &&
+                            parameterData.BuiltInParam != -1010108 &&
+                            parameterData.BuiltInParam != -1010105)
                         {
                             break;
                         }

@@ -682,7 +682,7 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
                                     DataRowView dataRowView = _configController.ComboBoxSavedConfiguration.SelectedItem as DataRowView;
                                     if (dataRowView != null)
                                     {
-                                        string name = dataRowView[((ListControl)_configController.ComboBoxSavedConfiguration).DisplayMember].ToString();
+                                        string name = dataRowView[_configController.ComboBoxSavedConfiguration.DisplayMember].ToString();
                                         if (!_configController.ComboBoxSavedConfiguration.Text.Equals(SmartBrowserMui.GetString("globalCaptionPleaseSelectConfiguration")))
                                         {
                                             _configController.SaveClick();
