@@ -152,8 +152,7 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
                 SBGlobalConstants.Prefix__sp + OpendFileNameWithoutExtension, null);
             if (_parameterNames != null && _parameterNames.Count > 0)
             {
-                var formDefaultParams = GetDefaultParameters();
-                _controler.FormDefaultParameters = formDefaultParams;
+                _controler.FormDefaultParameters = GetDefaultParameters();
             }
             //make certain that initially these two buttons are disabled
             buttonOk.Enabled = false;
@@ -710,8 +709,7 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
             _configController = new ConfigController(bidBrowser);
             _configController.GroupBoxHeaderText = SmartBrowserMui.GetString("groupBoxConfigurations");
             _configController.OriginalFilePath = _originalFilePath;
-            var sortFilterController = new SB_SortFilterContr(SBGlobalConstants.Folder_CurrentSortFilter);
-            _configController.SortFilterController = sortFilterController;
+            _configController.SortFilterController = new SB_SortFilterContr(SBGlobalConstants.Folder_CurrentSortFilter);
             bidBrowser.ConfigurationController = _configController;
             _configController.InsertIntoGroupBox = true;
             _configController.Initialize(tableLayoutPanelMain, 0, 0);

@@ -617,11 +617,10 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
         /// are captured before the static names are reassigned, for the same reason as in the
         /// rename.
         /// </summary>
-        private void SaveConfigControllerSelectedFilters(string p, string folder, bool saveConfigurations = false)
+        private void SaveConfigControllerSelectedFilters(string newFileName, string folder, bool saveConfigurations = false)
         {
             if (_configController != null)
             {
-                string newFileName = p;
                 if (!string.IsNullOrEmpty(newFileName))
                 {
 

@@ -593,8 +593,7 @@ namespace NorvaNix.Revit.SmartBrowser.ProjectManager
                         // ParameterNames returns this same field.
                         if (_parameterNames is not null && ParameterNames.Count > 0)
                         {
-                            var defaultParameters = GetDefaultParameters();
-                            _controler.FormDefaultParameters = defaultParameters;
+                            _controler.FormDefaultParameters = GetDefaultParameters();
                         }
 
                         var typesParameters = FamiliesUtils.GetFamilyTypesParameterInfoForModify(UserFamilies);
