@@ -682,11 +682,11 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
             // A null SelectedItem throws here, and the title is then left unchanged.
             try
             {
-                if (sender is ComboBox ttr)
+                if (sender is ComboBox comboBox)
                 {
-                    if (!ttr.SelectedItem.ToString().Equals(SmartBrowserMui.GetString("comboBoxItemOriginal")))
+                    if (!comboBox.SelectedItem.ToString().Equals(SmartBrowserMui.GetString("comboBoxItemOriginal")))
                     {
-                        this.Text = SmartBrowserMui.GetString("FormModifyFamilies") + " - " + _originalFilePath.Split('\\').Last() + "/" + ttr.SelectedItem.ToString();
+                        this.Text = SmartBrowserMui.GetString("FormModifyFamilies") + " - " + _originalFilePath.Split('\\').Last() + "/" + comboBox.SelectedItem.ToString();
                     }
                     else
                     {
