@@ -152,8 +152,7 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
                 SBGlobalConstants.Prefix__sp + OpendFileNameWithoutExtension, null);
             if (_parameterNames != null && _parameterNames.Count > 0)
             {
-                var formDefaultParams = GetDefaultParameters();
-                _controler.FormDefaultParameters = formDefaultParams;
+                _controler.FormDefaultParameters = GetDefaultParameters();
             }
             //make certain that initially these two buttons are disabled
             buttonOk.Enabled = false;
@@ -233,11 +232,11 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
                         // Only the first ParameterData of each name is examined; both branches
                         // break. It is kept only when its BuiltInParam is one of the four listed
                         // ids, and -1 is always rejected.
-                        if ((long)parameterData.BuiltInParam == -1 ||
-                            (long)parameterData.BuiltInParam != -1001205 &&
-                            (long)parameterData.BuiltInParam != -1010103 &&
-                            (long)parameterData.BuiltInParam != -1010108 &&
-                            (long)parameterData.BuiltInParam != -1010105)
+                        if (parameterData.BuiltInParam == -1 ||
+                            parameterData.BuiltInParam != -1001205 &&
+                            parameterData.BuiltInParam != -1010103 &&
+                            parameterData.BuiltInParam != -1010108 &&
+                            parameterData.BuiltInParam != -1010105)
                         {
                             break;
                         }
@@ -683,11 +682,11 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
             // A null SelectedItem throws here, and the title is then left unchanged.
             try
             {
-                if (sender is ComboBox ttr)
+                if (sender is ComboBox comboBox)
                 {
-                    if (!ttr.SelectedItem.ToString().Equals(SmartBrowserMui.GetString("comboBoxItemOriginal")))
+                    if (!comboBox.SelectedItem.ToString().Equals(SmartBrowserMui.GetString("comboBoxItemOriginal")))
                     {
-                        this.Text = SmartBrowserMui.GetString("FormModifyFamilies") + " - " + _originalFilePath.Split('\\').Last() + "/" + ttr.SelectedItem.ToString();
+                        this.Text = SmartBrowserMui.GetString("FormModifyFamilies") + " - " + _originalFilePath.Split('\\').Last() + "/" + comboBox.SelectedItem.ToString();
                     }
                     else
                     {
@@ -710,8 +709,7 @@ namespace NorvaNix.Revit.SmartBrowser.ModifyManager
             _configController = new ConfigController(bidBrowser);
             _configController.GroupBoxHeaderText = SmartBrowserMui.GetString("groupBoxConfigurations");
             _configController.OriginalFilePath = _originalFilePath;
-            var sortFilterController = new SB_SortFilterContr(SBGlobalConstants.Folder_CurrentSortFilter);
-            _configController.SortFilterController = sortFilterController;
+            _configController.SortFilterController = new SB_SortFilterContr(SBGlobalConstants.Folder_CurrentSortFilter);
             bidBrowser.ConfigurationController = _configController;
             _configController.InsertIntoGroupBox = true;
             _configController.Initialize(tableLayoutPanelMain, 0, 0);
