@@ -112,8 +112,8 @@ namespace NorvaNix.Revit.SmartBrowser
         public const string File_templatefile = "tmpForLoading.rvt";
         public static string
             libraryName = "Metric",
-            s = Path.Combine(LibraryUtilities.GetInstalledLibraryLocation(CurrentComponent.InstalledComponent?.LibraryLocation), libraryName),
-            FilePath_RfaTemplate = Path.Combine(s, File_templatefile),
+            libraryPath = Path.Combine(LibraryUtilities.GetInstalledLibraryLocation(CurrentComponent.InstalledComponent?.LibraryLocation), libraryName),
+            FilePath_RfaTemplate = Path.Combine(libraryPath, File_templatefile),
             ApplicationDataPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
             folderPath = ApplicationDataPath,
             fullPathTemplateToCopy = AppDomainUtils.ApplicationData.GetFilePath(File_templatefile),

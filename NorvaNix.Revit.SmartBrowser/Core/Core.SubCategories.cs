@@ -77,7 +77,7 @@ namespace NorvaNix.Revit.SmartBrowser.Core
         /// </summary>
         private static string SubCategoriesFile()
         {
-            return Path.Combine(SBGlobalConstants.s, SBGlobalConstants.GetSubcategoriesFileNameByRegionalSettings(SBGlobalConstants.s));
+            return Path.Combine(SBGlobalConstants.libraryPath, SBGlobalConstants.GetSubcategoriesFileNameByRegionalSettings(SBGlobalConstants.libraryPath));
         }
 
         /// <summary>
