@@ -36,7 +36,7 @@ namespace NorvaNix.Revit.SmartBrowser.Menu
             var path = System.Reflection.Assembly.GetExecutingAssembly().Location;
             NorvaNix.SmartBrowser.Common.DwfxViewerUtils.DWFViewerFormShutDown();
 
-            var form = new NorvaNix.Revit.MenuBuilder.Panel(panelId, panelName);
+            var panel = new NorvaNix.Revit.MenuBuilder.Panel(panelId, panelName);
             var panelButtonH91 = new NorvaNix.Revit.MenuBuilder.DropDownButton(panelId, panelName);
             
             // Filled through the ref argument only when the version check runs. Otherwise it stays
@@ -65,7 +65,7 @@ namespace NorvaNix.Revit.SmartBrowser.Menu
 
             // The drop-down is placed in the panel before it is filled. Items added afterwards
             // land in the same object.
-            form.Items.Add(panelButtonH91);
+            panel.Items.Add(panelButtonH91);
 
             // The command's full type name serves as both the item name and the class to invoke.
             // Renaming or moving a command class changes both.
@@ -140,9 +140,9 @@ namespace NorvaNix.Revit.SmartBrowser.Menu
             // The App switch picks the overload without a tab name. Otherwise ribbonTabName is
             // passed.
             if (SmartBrowser.Applications.StartUp.App)
-                MenuBuilder.MenuCreator.Create(application, form);
+                MenuBuilder.MenuCreator.Create(application, panel);
             else
-                MenuBuilder.MenuCreator.Create(application, form, ribbonTabName);
+                MenuBuilder.MenuCreator.Create(application, panel, ribbonTabName);
 
 
             // The same URL help is attached to the drop-down and to each of its buttons. Any
