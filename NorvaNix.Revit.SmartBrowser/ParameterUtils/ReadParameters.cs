@@ -78,16 +78,16 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 				Autodesk.Revit.ApplicationServices.Application m_rvtApp = m_rvtUIApp.Application;
 				oFamily oFam;
 				int count = RfaFilePaths.Count;
-				int static_tool = 100;
-				int skim = 100;
-				// Checkpoint saves happen every skim families, starting at index static_tool. With
+				int nextSaveIndex = 100;
+				int saveInterval = 100;
+				// Checkpoint saves happen every saveInterval families, starting at index nextSaveIndex. With
 				// 250 files the catalog is saved after indexes 100 and 200, and after 249 once the
 				// target is clamped. With 40 files both values become 40 and the target is clamped
 				// to 39, so the only checkpoint is the last file.
-				if(count < static_tool)
+				if(count < nextSaveIndex)
 				{
-					static_tool = count;
-					skim = count;
+					nextSaveIndex = count;
+					saveInterval = count;
 				}
 
 				int countSuccess = 0; //Count successfull added to family library
@@ -158,17 +158,17 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 					if(addNewFamily)
 					{
 						// once in 100 documents cout the updated families list , that will allow the user later to terminate the plugin and check family library
-						if(i > static_tool)
+						if(i > nextSaveIndex)
 						{
-							static_tool = i;
-							static_tool += skim;
+							nextSaveIndex = i;
+							nextSaveIndex += saveInterval;
 						}
 
 						// The target is clamped to the last index so the final new family also
 						// triggers a save.
-						if(static_tool > count - 1)
+						if(nextSaveIndex > count - 1)
 						{
-							static_tool = count - 1;
+							nextSaveIndex = count - 1;
 						}
 
 						Document familyDocFromRvt = null;
@@ -614,14 +614,14 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 								return;
 							}
 
-							// Save every skim
-							if(i == static_tool)
+							// Save every saveInterval
+							if(i == nextSaveIndex)
 							{
 								try
 								{
 									if(families != null && families.Family != null && families.Family.Count > 0)
 										families.SerializeXmlWithPath(XMLFilePath);
-									static_tool += skim;
+									nextSaveIndex += saveInterval;
 								}
 								catch
 								{
