@@ -747,11 +747,11 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 					if(families != null && families.Family != null && families.Family.Count > 0)
 						families.SerializeXmlWithPath(XMLFilePath);
 				}
-				catch(Exception brandnewFaMiLY)
+				catch(Exception finalExce)
 				{
 					try
 					{
-						LoggingUtilities.WriteToLogFile("Finished Reading RFA Files, serialization error\r\n" + brandnewFaMiLY.Message, string.Empty, families.Family.Count());
+						LoggingUtilities.WriteToLogFile("Finished Reading RFA Files, serialization error\r\n" + finalExce.Message, string.Empty, families.Family.Count());
 					}
 					catch
 					{
@@ -761,11 +761,11 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 						if(families != null && families.Family != null && families.Family.Count > 0)
 							families.SerializeXmlWithPath(XMLFilePath);
 					}
-					catch(Exception ofTHElibRARY)
+					catch(Exception retryExce)
 					{
 						try
 						{
-							LoggingUtilities.WriteToLogFile("Finished Reading RFA Files, serialization error\r\n" + ofTHElibRARY.Message, string.Empty, families.Family.Count());
+							LoggingUtilities.WriteToLogFile("Finished Reading RFA Files, serialization error\r\n" + retryExce.Message, string.Empty, families.Family.Count());
 						}
 						catch
 						{
