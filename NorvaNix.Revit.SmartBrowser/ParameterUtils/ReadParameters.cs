@@ -74,8 +74,7 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 					families = new();
 					families.Family= new();
 				}
-				UIApplication m_rvtUIApp = _uiApp;
-				Autodesk.Revit.ApplicationServices.Application m_rvtApp = m_rvtUIApp.Application;
+				Autodesk.Revit.ApplicationServices.Application m_rvtApp = _uiApp.Application;
 				oFamily oFam;
 				int count = RfaFilePaths.Count;
 				int nextSaveIndex = 100;
@@ -293,11 +292,10 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 								foreach(FamilyType famTypeRvt in famTypeSetRvt)
 								{
 									bool readTheFamily = true;
-									FamilyType item = famTypeRvt;
 									// A blank-named type is skipped only when the family has more
 									// than one type. A family whose only type is blank is still
 									// read, under the family name.
-									if(famTypeSetRvt.Size > 1 && string.IsNullOrEmpty(item.Name.Trim()))
+									if(famTypeSetRvt.Size > 1 && string.IsNullOrEmpty(famTypeRvt.Name.Trim()))
 									{
 										// ignore the Element použití as it creates empty type in each model
 										readTheFamily = false;
@@ -305,7 +303,7 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 									if(readTheFamily)
 									{
 										oType oT = new oType();
-										oT.Name = item.Name;
+										oT.Name = famTypeRvt.Name;
 										if(string.IsNullOrEmpty(oT.Name.Trim()))
 										{
 											oT.Name = oFam.FamilyName;
@@ -320,7 +318,7 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 											if(ierFamPar.Current is FamilyParameter)
 											{
 												FamilyParameter famPar = ierFamPar.Current as FamilyParameter;
-												string strValue = GetFamilyParameters.GetParameterValueAsString(familyDocFromRvt, item, famPar);
+												string strValue = GetFamilyParameters.GetParameterValueAsString(familyDocFromRvt, famTypeRvt, famPar);
 												bool isString = false;
 												bool isInstanceProperty = famPar.IsInstance;
 												if(famPar.StorageType == StorageType.Double)
@@ -390,13 +388,11 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 									transactionLoad.Start(ConfigAppDomain.GetComponentDisplayName());
 									docTemplate.LoadFamily(oFam.Path, out loadedFamily);
 									docTemplateAfter = docTemplate.EditFamily(loadedFamily);
-									FamilyManager docTemplateFamilyMngr = docTemplateAfter.FamilyManager;
 									FamilyTypeSet famTypeSetRvt = docTemplateAfter.FamilyManager.Types;
 									foreach(FamilyType famTypeRvt in famTypeSetRvt)
 									{
 										bool readTheFamily = true;
-										FamilyType item = famTypeRvt;
-										if(famTypeSetRvt.Size > 1 && string.IsNullOrEmpty(item.Name.Trim()))
+										if(famTypeSetRvt.Size > 1 && string.IsNullOrEmpty(famTypeRvt.Name.Trim()))
 										{
 											// ignore the Element použití as it creates empty type in each model
 											readTheFamily = false;
@@ -404,7 +400,7 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 										if(readTheFamily)
 										{
 											oType oT = new oType();
-											oT.Name = item.Name;
+											oT.Name = famTypeRvt.Name;
 											if(string.IsNullOrEmpty(oT.Name.Trim()))
 											{
 												oT.Name = oFam.FamilyName;
@@ -416,7 +412,7 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 												if(ierFamPar.Current is FamilyParameter)
 												{
 													FamilyParameter famPar = ierFamPar.Current as FamilyParameter;
-													string strValue = GetFamilyParameters.GetParameterValueAsString(docTemplateAfter, item, famPar);
+													string strValue = GetFamilyParameters.GetParameterValueAsString(docTemplateAfter, famTypeRvt, famPar);
 													bool isString = false;
 													bool isInstanceProperty = famPar.IsInstance;
 													if(famPar.StorageType == StorageType.Double)
