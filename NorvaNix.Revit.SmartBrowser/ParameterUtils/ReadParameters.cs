@@ -74,20 +74,19 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 					families = new();
 					families.Family= new();
 				}
-				UIApplication m_rvtUIApp = _uiApp;
-				Autodesk.Revit.ApplicationServices.Application m_rvtApp = m_rvtUIApp.Application;
+				Autodesk.Revit.ApplicationServices.Application m_rvtApp = _uiApp.Application;
 				oFamily oFam;
 				int count = RfaFilePaths.Count;
-				int static_tool = 100;
-				int skim = 100;
-				// Checkpoint saves happen every skim families, starting at index static_tool. With
+				int nextSaveIndex = 100;
+				int saveInterval = 100;
+				// Checkpoint saves happen every saveInterval families, starting at index nextSaveIndex. With
 				// 250 files the catalog is saved after indexes 100 and 200, and after 249 once the
 				// target is clamped. With 40 files both values become 40 and the target is clamped
 				// to 39, so the only checkpoint is the last file.
-				if(count < static_tool)
+				if(count < nextSaveIndex)
 				{
-					static_tool = count;
-					skim = count;
+					nextSaveIndex = count;
+					saveInterval = count;
 				}
 
 				int countSuccess = 0; //Count successfull added to family library
@@ -158,17 +157,17 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 					if(addNewFamily)
 					{
 						// once in 100 documents cout the updated families list , that will allow the user later to terminate the plugin and check family library
-						if(i > static_tool)
+						if(i > nextSaveIndex)
 						{
-							static_tool = i;
-							static_tool += skim;
+							nextSaveIndex = i;
+							nextSaveIndex += saveInterval;
 						}
 
 						// The target is clamped to the last index so the final new family also
 						// triggers a save.
-						if(static_tool > count - 1)
+						if(nextSaveIndex > count - 1)
 						{
-							static_tool = count - 1;
+							nextSaveIndex = count - 1;
 						}
 
 						Document familyDocFromRvt = null;
@@ -293,11 +292,10 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 								foreach(FamilyType famTypeRvt in famTypeSetRvt)
 								{
 									bool readTheFamily = true;
-									FamilyType item = famTypeRvt;
 									// A blank-named type is skipped only when the family has more
 									// than one type. A family whose only type is blank is still
 									// read, under the family name.
-									if(famTypeSetRvt.Size > 1 && string.IsNullOrEmpty(item.Name.Trim()))
+									if(famTypeSetRvt.Size > 1 && string.IsNullOrEmpty(famTypeRvt.Name.Trim()))
 									{
 										// ignore the Element použití as it creates empty type in each model
 										readTheFamily = false;
@@ -305,7 +303,7 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 									if(readTheFamily)
 									{
 										oType oT = new oType();
-										oT.Name = item.Name;
+										oT.Name = famTypeRvt.Name;
 										if(string.IsNullOrEmpty(oT.Name.Trim()))
 										{
 											oT.Name = oFam.FamilyName;
@@ -320,7 +318,7 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 											if(ierFamPar.Current is FamilyParameter)
 											{
 												FamilyParameter famPar = ierFamPar.Current as FamilyParameter;
-												string strValue = GetFamilyParameters.GetParameterValueAsString(familyDocFromRvt, item, famPar);
+												string strValue = GetFamilyParameters.GetParameterValueAsString(familyDocFromRvt, famTypeRvt, famPar);
 												bool isString = false;
 												bool isInstanceProperty = famPar.IsInstance;
 												if(famPar.StorageType == StorageType.Double)
@@ -390,13 +388,11 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 									transactionLoad.Start(ConfigAppDomain.GetComponentDisplayName());
 									docTemplate.LoadFamily(oFam.Path, out loadedFamily);
 									docTemplateAfter = docTemplate.EditFamily(loadedFamily);
-									FamilyManager docTemplateFamilyMngr = docTemplateAfter.FamilyManager;
 									FamilyTypeSet famTypeSetRvt = docTemplateAfter.FamilyManager.Types;
 									foreach(FamilyType famTypeRvt in famTypeSetRvt)
 									{
 										bool readTheFamily = true;
-										FamilyType item = famTypeRvt;
-										if(famTypeSetRvt.Size > 1 && string.IsNullOrEmpty(item.Name.Trim()))
+										if(famTypeSetRvt.Size > 1 && string.IsNullOrEmpty(famTypeRvt.Name.Trim()))
 										{
 											// ignore the Element použití as it creates empty type in each model
 											readTheFamily = false;
@@ -404,7 +400,7 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 										if(readTheFamily)
 										{
 											oType oT = new oType();
-											oT.Name = item.Name;
+											oT.Name = famTypeRvt.Name;
 											if(string.IsNullOrEmpty(oT.Name.Trim()))
 											{
 												oT.Name = oFam.FamilyName;
@@ -416,7 +412,7 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 												if(ierFamPar.Current is FamilyParameter)
 												{
 													FamilyParameter famPar = ierFamPar.Current as FamilyParameter;
-													string strValue = GetFamilyParameters.GetParameterValueAsString(docTemplateAfter, item, famPar);
+													string strValue = GetFamilyParameters.GetParameterValueAsString(docTemplateAfter, famTypeRvt, famPar);
 													bool isString = false;
 													bool isInstanceProperty = famPar.IsInstance;
 													if(famPar.StorageType == StorageType.Double)
@@ -614,14 +610,14 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 								return;
 							}
 
-							// Save every skim
-							if(i == static_tool)
+							// Save every saveInterval
+							if(i == nextSaveIndex)
 							{
 								try
 								{
 									if(families != null && families.Family != null && families.Family.Count > 0)
 										families.SerializeXmlWithPath(XMLFilePath);
-									static_tool += skim;
+									nextSaveIndex += saveInterval;
 								}
 								catch
 								{
@@ -747,11 +743,11 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 					if(families != null && families.Family != null && families.Family.Count > 0)
 						families.SerializeXmlWithPath(XMLFilePath);
 				}
-				catch(Exception brandnewFaMiLY)
+				catch(Exception finalExce)
 				{
 					try
 					{
-						LoggingUtilities.WriteToLogFile("Finished Reading RFA Files, serialization error\r\n" + brandnewFaMiLY.Message, string.Empty, families.Family.Count());
+						LoggingUtilities.WriteToLogFile("Finished Reading RFA Files, serialization error\r\n" + finalExce.Message, string.Empty, families.Family.Count());
 					}
 					catch
 					{
@@ -761,11 +757,11 @@ namespace NorvaNix.Revit.SmartBrowser.ParameterUtils
 						if(families != null && families.Family != null && families.Family.Count > 0)
 							families.SerializeXmlWithPath(XMLFilePath);
 					}
-					catch(Exception ofTHElibRARY)
+					catch(Exception retryExce)
 					{
 						try
 						{
-							LoggingUtilities.WriteToLogFile("Finished Reading RFA Files, serialization error\r\n" + ofTHElibRARY.Message, string.Empty, families.Family.Count());
+							LoggingUtilities.WriteToLogFile("Finished Reading RFA Files, serialization error\r\n" + retryExce.Message, string.Empty, families.Family.Count());
 						}
 						catch
 						{
