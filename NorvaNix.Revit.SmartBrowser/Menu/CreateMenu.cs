@@ -41,7 +41,7 @@ namespace NorvaNix.Revit.SmartBrowser.Menu
             
             // Filled through the ref argument only when the version check runs. Otherwise it stays
             // empty.
-            string version = "";
+            string updateUrl = "";
             var appShortName = "";
             // Any failure reading AppShortName is swallowed. The name stays empty and the version
             // check still receives it.
@@ -54,11 +54,11 @@ namespace NorvaNix.Revit.SmartBrowser.Menu
 
             var needsUpdate = false;
             if (InitializedFromRevitStartUp)
-                needsUpdate = NorvaNix.Revit.Extentions.AppVerCheckUtils.VersionCheck.IsUpdateRequiredForCurrentBuild(appShortName, ref version, CurrentPackage.Package.Definition.Id, CurrentPackage.Package.VersionMinor, CurrentPackage.Package.Definition.VersionMajor, CurrentPackage.Package.VersionBuild);
+                needsUpdate = NorvaNix.Revit.Extentions.AppVerCheckUtils.VersionCheck.IsUpdateRequiredForCurrentBuild(appShortName, ref updateUrl, CurrentPackage.Package.Definition.Id, CurrentPackage.Package.VersionMinor, CurrentPackage.Package.Definition.VersionMajor, CurrentPackage.Package.VersionBuild);
 
             // Assigned every time, even when the check did not run, so a later call replaces any
             // earlier value.
-            NorvaNix.Revit.SmartBrowser.Commands.commandUpdate.UpdateUrl = version;
+            NorvaNix.Revit.SmartBrowser.Commands.commandUpdate.UpdateUrl = updateUrl;
             // The main button's image follows needsUpdate, so it can differ from build to build
             // without any item changing.
             CurrentComponent.SetBitmapForMainButton(panelButtonH91, needsUpdate);
